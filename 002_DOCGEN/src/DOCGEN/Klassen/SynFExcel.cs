@@ -1,0 +1,16 @@
+using Syncfusion.XlsIO;
+
+namespace DOCGEN.Klassen
+{
+    class SyndFExcel
+    {
+        public SyndFExcel()
+        {
+
+        }
+
+
+
+
+    }
+}

@@ -1,0 +1,13 @@
+using Syncfusion.Pdf;
+
+namespace DOCGEN.Klassen
+{
+    public class SyncFPDF
+    {
+        public SyncFPDF()
+        {
+        }
+
+        
+    }
+}
