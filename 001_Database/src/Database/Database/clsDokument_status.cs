@@ -74,8 +74,8 @@ namespace edoka_dms
 
 				this.m_iRowsAffected = cmdInsert.ExecuteNonQuery();
                 
-				this.m_iDokument_statusnr = (SqlInt32)cmdInsert.Parameters["@idokument_statusnr"].Value;
-				this.m_iErrorCode = (SqlInt32)cmdInsert.Parameters["@iErrorCode"].Value;
+				this.m_iDokument_statusnr = (SqlInt32)(int)cmdInsert.Parameters["@idokument_statusnr"].Value;
+				this.m_iErrorCode = (SqlInt32)(int)cmdInsert.Parameters["@iErrorCode"].Value;
 				if (this.m_iErrorCode != 0)
 					throw new Exception("Stored Procedure \'pr_dokument_status_Insert\' reported the ErrorCode: " + this.m_iErrorCode);
 			}
@@ -140,7 +140,7 @@ namespace edoka_dms
 
 				this.m_iRowsAffected = cmdUpdate.ExecuteNonQuery();
                 
-				this.m_iErrorCode = (SqlInt32)cmdUpdate.Parameters["@iErrorCode"].Value;
+				this.m_iErrorCode = (SqlInt32)(int)cmdUpdate.Parameters["@iErrorCode"].Value;
 				if (this.m_iErrorCode != 0)
 					throw new Exception("Stored Procedure \'pr_dokument_status_Update\' reported the ErrorCode: " + this.m_iErrorCode);
 			}
@@ -192,7 +192,7 @@ namespace edoka_dms
 
 				this.m_iRowsAffected = cmdDelete.ExecuteNonQuery();
                 
-				this.m_iErrorCode = (SqlInt32)cmdDelete.Parameters["@iErrorCode"].Value;
+				this.m_iErrorCode = (SqlInt32)(int)cmdDelete.Parameters["@iErrorCode"].Value;
 				if (this.m_iErrorCode != 0)
 					throw new Exception("Stored Procedure \'pr_dokument_status_Delete\' reported the ErrorCode: " + this.m_iErrorCode);
 			}
@@ -247,7 +247,7 @@ namespace edoka_dms
 
 				sda4Result.Fill(dt4Result);
                 
-				this.m_iErrorCode = (SqlInt32)cmdSelect.Parameters["@iErrorCode"].Value;
+				this.m_iErrorCode = (SqlInt32)(int)cmdSelect.Parameters["@iErrorCode"].Value;
 				if (this.m_iErrorCode != 0)
 					throw new Exception("Stored Procedure \'pr_dokument_status_SelectOne\' reported the ErrorCode: " + this.m_iErrorCode);
 
@@ -317,7 +317,7 @@ namespace edoka_dms
 
 				sda4Result.Fill(dt4Result);
                 
-				this.m_iErrorCode = (SqlInt32)cmdSelect.Parameters["@iErrorCode"].Value;
+				this.m_iErrorCode = (SqlInt32)(int)cmdSelect.Parameters["@iErrorCode"].Value;
 				if (this.m_iErrorCode != 0)
 					throw new Exception("Stored Procedure \'pr_dokument_status_SelectAll\' reported the ErrorCode: " + this.m_iErrorCode);
 
