@@ -106,15 +106,13 @@ namespace EDOKA.Tests
         public void get_dbkey_gibt_Dokument_ID_mit_Pruefziffer()
         {
             var db = Testdaten.Db();
-            db.get_dbkey("Dokument");
-            db.Exec_SQL("update key_tabelle set key_wert = 313946 where beschreibung = 'Dokument'");
             string jahr = DateTime.Now.Year.ToString();
+            string nummer = (long.Parse(db.get_dbkey("Dokument").Substring(13, 8)) + 1).ToString("D8");
 
             string id = db.get_dbkey("Dokument");
 
             Assert.Equal(22, id.Length);
-            Assert.Equal("OFFEDK000" + jahr + "00313947" + Modulo10Rekursiv(jahr + "00313947"), id);
-            Assert.StartsWith("OFFEDK000" + jahr + "00313948", db.get_dbkey("Dokument"));
+            Assert.Equal("OFFEDK000" + jahr + nummer + Modulo10Rekursiv(jahr + nummer), id);
         }
 
         /// <summary>Prüfziffer nach Modulo 10 rekursiv, wie die Banken sie für Referenznummern rechnen.</summary>

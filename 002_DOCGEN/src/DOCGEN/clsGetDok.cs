@@ -7,6 +7,7 @@ using Syncfusion.Pdf;
 using Syncfusion.DocIO.DLS;
 using Syncfusion.DocIO;
 using Syncfusion.DocToPDFConverter;
+using Syncfusion.ExcelToPdfConverter;
 using Model;
 using DOCGEN;
 using EDOKA_Database;
@@ -106,6 +107,7 @@ namespace DOCGEN
             {
                 switch (doc.doktype.ToUpper().Substring(0,1))
                 {
+                    case "W":
                     case "D":
                         return Convert_Word_To_PDF(doc.dokument.ToString());
                     case "X":
@@ -266,8 +268,23 @@ namespace DOCGEN
 
         string Convert_Excel_To_PDF(string document)
         {
-            
-            return "";
+            byte[] octedByteArray = Convert.FromBase64String(document);
+
+            MemoryStream stream = new MemoryStream(octedByteArray);
+            using (ExcelEngine excelEngine = new ExcelEngine())
+            {
+                IWorkbook workbook = excelEngine.Excel.Workbooks.Open(stream);
+
+                //Convert the Excel Document to PDF.
+                ExcelToPdfConverter convertor = new ExcelToPdfConverter(workbook);
+                using (PdfDocument pdfDocument = convertor.Convert())
+                {
+                    MemoryStream pdfStream = new MemoryStream();
+                    pdfDocument.Save(pdfStream);
+                    byte[] pdfbytes = pdfStream.ToArray();
+                    return Convert.ToBase64String(pdfbytes);
+                }
+            }
         }
 
 

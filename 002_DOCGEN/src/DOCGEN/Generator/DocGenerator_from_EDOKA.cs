@@ -33,7 +33,7 @@ namespace DOCGEN.Generator
             EDOKA_Database.EDOKA_DB db = new EDOKA_Database.EDOKA_DB(connectionstring);
             DataTable template = new DataTable();
             string Type = "";
-            template = db.Get_Vorlage_By_DokumentID(DokumentID);
+            template = db.Get_Vorlage_By_DokumentID(dokumentid);
             db.dsdaten.Tables.Clear();
              Type = db.Get_ApplicationType_from_Vorlage(Convert.ToInt32(template.Rows[0]["nr"].ToString()));
 

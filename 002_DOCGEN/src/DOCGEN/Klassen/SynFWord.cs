@@ -106,7 +106,7 @@ namespace DOCGEN.Klassen
                     
                     int paraindex = OwnerTextbody.ChildEntities.IndexOf(textRange.OwnerParagraph);
                     if (paraindex > 0 && OwnerTextbody.ChildEntities[paraindex - 1] is WParagraph && (OwnerTextbody.ChildEntities[paraindex - 1] as WParagraph).Items.Count == 0)
-                        OwnerTextbody.ChildEntities.RemoveAt((paraindex - 1));
+                        OwnerTextbody.ChildEntities.RemoveAt(--paraindex);
                     if (paraindex + 1 < OwnerTextbody.ChildEntities.Count && OwnerTextbody.ChildEntities[paraindex + 1] is WParagraph && (OwnerTextbody.ChildEntities[paraindex + 1] as WParagraph).Items.Count == 0)
                     {
                        
