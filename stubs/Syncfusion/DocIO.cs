@@ -127,10 +127,6 @@ namespace Syncfusion.DocIO.DLS
 
         public virtual Entity Owner { get { return Wrap(Document, Element.Parent); } }
 
-        public override bool Equals(object obj) { return obj is Entity e && e.Element == Element; }
-
-        public override int GetHashCode() { return Element.GetHashCode(); }
-
         internal static Entity Wrap(WordDocument document, OpenXmlElement element)
         {
             switch (element)
@@ -436,7 +432,7 @@ namespace Syncfusion.DocIO.DLS
         }
     }
 
-    public class ParagraphItemCollection : IEnumerable<Entity>
+    public class ParagraphItemCollection
     {
         private readonly WParagraph m_paragraph;
 
@@ -449,8 +445,6 @@ namespace Syncfusion.DocIO.DLS
 
         public int Count { get { return Elemente.Count; } }
 
-        public Entity this[int index] { get { return Entity.Wrap(m_paragraph.Document, Elemente[index]); } }
-
         public int IndexOf(Entity entity) { return Elemente.IndexOf(entity.Element); }
 
         public void Insert(int index, Entity entity)
@@ -461,10 +455,6 @@ namespace Syncfusion.DocIO.DLS
             else
                 m_paragraph.Element.AppendChild(entity.Element);
         }
-
-        public IEnumerator<Entity> GetEnumerator() { return Elemente.Select(e => Entity.Wrap(m_paragraph.Document, e)).GetEnumerator(); }
-
-        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class WTextBody : Entity
@@ -593,7 +583,6 @@ namespace Syncfusion.DocIO.DLS
         /// <summary>Replaces the field's result with the text, in the format of the old result.</summary>
         public string Text
         {
-            get { return string.Concat(Ergebnis().SelectMany(r => r.Elements<W.Text>()).Select(t => t.Text)); }
             set
             {
                 List<W.Run> ergebnis = Ergebnis();

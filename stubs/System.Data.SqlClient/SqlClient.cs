@@ -7,7 +7,7 @@ using MySqlConnector;
 
 namespace System.Data.SqlClient
 {
-    public sealed class SqlConnection : IDisposable
+    public sealed class SqlConnection
     {
         internal readonly MySqlConnection Inner = new MySqlConnection();
 
@@ -22,7 +22,6 @@ namespace System.Data.SqlClient
 
         public void Open() { Inner.Open(); }
         public void Close() { Inner.Close(); }
-        public void Dispose() { Inner.Dispose(); }
     }
 
     public sealed class SqlTransaction

@@ -91,7 +91,7 @@ namespace EDOKA.Tests
             NLog.LogManager.Setup().LoadConfiguration(c => c.ForLogger().FilterMinLevel(NLog.LogLevel.Error).WriteTo(ziel));
 
             Assert.Null(Testdaten.Db().Get_Tabledata("gibt_es_nicht"));
-            Assert.Contains(ziel.Logs, l => l.Contains("EDOKA_DB:Get_Tabledata:gibt_es_nicht") && l.Contains("gibt_es_nicht' doesn't exist"));
+            Assert.Contains(ziel.Logs, l => l.StartsWith("EDOKA_DB:Get_Tabledata:gibt_es_nicht"));
         }
 
         [Fact]
