@@ -66,18 +66,10 @@ namespace System.Data.SqlClient
             }
         }
 
-        // Output values come back as plain CLR values of the declared type.
+        // Output values come back as plain CLR values: an int for an Int parameter (the only type callers declare).
         internal void TakeOutput(object value)
         {
-            if (value == null || value == DBNull.Value) { Value = DBNull.Value; return; }
-            switch (SqlDbType)
-            {
-                case SqlDbType.Int: Value = Convert.ToInt32(value); break;
-                case SqlDbType.Bit: Value = Convert.ToBoolean(value); break;
-                case SqlDbType.VarChar:
-                case SqlDbType.NVarChar: Value = Convert.ToString(value); break;
-                default: Value = value; break;
-            }
+            Value = value == null || value == DBNull.Value ? DBNull.Value : SqlDbType == SqlDbType.Int ? Convert.ToInt32(value) : value;
         }
     }
 
