@@ -556,8 +556,9 @@ namespace EDOKA_Database
 				objMyCommand.Fill(result);
 				return result;
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				throw new Exception("Partnerstruktur lesen::"+objSql.CommandText+"::Error occured."+ex.Message,ex);
 			}
 			finally 
 			{
@@ -565,7 +566,6 @@ namespace EDOKA_Database
 				objSql.Dispose();
 				objMyCommand.Dispose();
 			}
-            return null;
 
         }
 

@@ -127,7 +127,7 @@ namespace EDOKA.Tests
         public void Partner()
         {
             int nr = Datenbank.NeueNr();
-            Lebenszyklus(new clsPartner { iNRPAR00 = nr, sBKPAR00 = "Muster AG", bSaldiert = false, bCDVSA00 = false },
+            Lebenszyklus(new clsPartner { iNRPAR00 = nr, sBKPAR00 = "Muster AG", bSaldiert = false, bCDVSA00 = false, iNRNAT01 = 756, daGebGruendDat = new DateTime(1990, 5, 1), bIsPerson = false },
                 p => new clsPartner { iNRPAR00 = p.iNRPAR00 }, "NRPAR00", p => p.iNRPAR00.Value,
                 p =>
                 {
@@ -136,7 +136,11 @@ namespace EDOKA.Tests
                     Assert.True(p.sTXADZ011.IsNull);
                 },
                 p => p.sBKPAR00 = "Muster GmbH",
-                p => Assert.Equal("Muster GmbH", p.sBKPAR00.Value));
+                p =>
+                {
+                    Assert.Equal("Muster GmbH", p.sBKPAR00.Value);
+                    Assert.Equal((756, new DateTime(1990, 5, 1), false), (p.iNRNAT01.Value, p.daGebGruendDat.Value, p.bIsPerson.Value));
+                });
         }
 
         [Fact]
@@ -146,6 +150,11 @@ namespace EDOKA.Tests
             var keys = new clsMyKey_Tabelle { connectionstring = Datenbank.Connectionstring };
             Assert.Equal("1", keys.get_dbkey(tabelle));
             Assert.Equal("2", new clsMyKey_Tabelle { connectionstring = Datenbank.Connectionstring }.get_dbkey(tabelle));
+
+            // Über die geöffnete Verbindung eines Providers: sie bleibt für die nächste Klasse offen.
+            var cp = Datenbank.Provider();
+            Datenbank.Offen(cp, () => new clsMyKey_Tabelle { cpMainConnectionProvider = cp }.get_dbkey(tabelle) == "3"
+                && new clsKey_tabelle { sBeschreibung = tabelle + "b", iKey_wert = 1, bAktiv = true, cpMainConnectionProvider = cp }.Insert());
         }
     }
 }

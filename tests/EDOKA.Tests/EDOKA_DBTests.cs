@@ -232,6 +232,7 @@ namespace EDOKA.Tests
             DataTable alle = db.Get_Partnerstruktur(-1, true, 1, 1);
             Assert.Contains(alle.Rows.Cast<DataRow>(), r => (int)r["NRPAR00"] == nr);
             Assert.Contains(alle.Rows.Cast<DataRow>(), r => (int)r["NRPAR00"] == anderer);
+            Assert.Throws<Exception>(() => new EDOKA_DB(Datenbank.Connectionstring + ";Password=falsch").Get_Partnerstruktur(nr, true, 1, 1));
         }
 
         [Fact]

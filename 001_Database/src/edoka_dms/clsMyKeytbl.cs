@@ -18,7 +18,8 @@ namespace edoka_dms
                 sqlStoredProcedureCommand.CommandText = "dbo.[sp_get_dbkey]";
                 sqlStoredProcedureCommand.CommandType = CommandType.StoredProcedure;
                 sqlStoredProcedureCommand.Connection = m_scoMainConnection;
-                sqlStoredProcedureCommand.Connection.ConnectionString = connectionstring;
+                if (m_bMainConnectionIsCreatedLocal) sqlStoredProcedureCommand.Connection.ConnectionString = connectionstring;
+                var connectionOpened = false;
 
                 try
                 {
@@ -42,6 +43,7 @@ namespace edoka_dms
                     try
                     {
                         sqlStoredProcedureCommand.Connection.Open();
+                        connectionOpened = true;
                     }
                     catch (Exception)
                     {
@@ -57,7 +59,7 @@ namespace edoka_dms
 
                     dbkey = sqlStoredProcedureCommand.Parameters[1].Value.ToString();
 
-                    sqlStoredProcedureCommand.Connection.Close();
+                    if (connectionOpened) sqlStoredProcedureCommand.Connection.Close();
                     return dbkey;
                 }
                 catch (Exception Ex)

@@ -357,6 +357,8 @@ namespace edoka_dms
 
 				sda.Fill(dtbl);
         
+				m_iErrorCode = (SqlInt32)(Int32)cmdSelect.Parameters["@iErrorCode"].Value;
+        
 				if (m_iErrorCode != 0)
 					throw new Exception("Stored Procedure 'pr_Partner_SelectOne' reported the ErrorCode: " + m_iErrorCode.ToString());
 
@@ -403,6 +405,21 @@ namespace edoka_dms
 					m_iAZEPL00 = (dtbl.Rows[0]["AZEPL00"] != DBNull.Value) ? (SqlInt32)(Int32)dtbl.Rows[0]["AZEPL00"] : SqlInt32.Null;
 					m_bCDVSA00 = (Boolean)dtbl.Rows[0]["CDVSA00"];
 					m_daValidto = (dtbl.Rows[0]["validto"] != DBNull.Value) ? (SqlDateTime)(DateTime)dtbl.Rows[0]["validto"] : SqlDateTime.Null;
+					m_iNRDOM00 = (dtbl.Rows[0]["NRDOM00"] != DBNull.Value) ? (SqlInt32)(Int32)dtbl.Rows[0]["NRDOM00"] : SqlInt32.Null;
+					m_iNRNAT01 = (dtbl.Rows[0]["NRNAT01"] != DBNull.Value) ? (SqlInt32)(Int32)dtbl.Rows[0]["NRNAT01"] : SqlInt32.Null;
+					m_daGebGruendDat = (dtbl.Rows[0]["GebGruendDat"] != DBNull.Value) ? (SqlDateTime)(DateTime)dtbl.Rows[0]["GebGruendDat"] : SqlDateTime.Null;
+					m_sCDNOG01 = (dtbl.Rows[0]["CDNOG01"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["CDNOG01"] : SqlString.Null;
+					m_sCDPAW00 = (dtbl.Rows[0]["CDPAW00"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["CDPAW00"] : SqlString.Null;
+					m_iNRBEU01 = (dtbl.Rows[0]["NRBEU01"] != DBNull.Value) ? (SqlInt32)(Int32)dtbl.Rows[0]["NRBEU01"] : SqlInt32.Null;
+					m_iNRBEU02 = (dtbl.Rows[0]["NRBEU02"] != DBNull.Value) ? (SqlInt32)(Int32)dtbl.Rows[0]["NRBEU02"] : SqlInt32.Null;
+					m_sKurzname_Stamm = (dtbl.Rows[0]["Kurzname_Stamm"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["Kurzname_Stamm"] : SqlString.Null;
+					m_bIsPerson = (dtbl.Rows[0]["IsPerson"] != DBNull.Value) ? (SqlBoolean)(Boolean)dtbl.Rows[0]["IsPerson"] : SqlBoolean.Null;
+					m_bBoersenkotiert = (dtbl.Rows[0]["boersenkotiert"] != DBNull.Value) ? (SqlBoolean)(Boolean)dtbl.Rows[0]["boersenkotiert"] : SqlBoolean.Null;
+					m_iLegal_form_id = (dtbl.Rows[0]["legal_form_id"] != DBNull.Value) ? (SqlInt32)(Int32)dtbl.Rows[0]["legal_form_id"] : SqlInt32.Null;
+					m_iSector_id = (dtbl.Rows[0]["sector_id"] != DBNull.Value) ? (SqlInt32)(Int32)dtbl.Rows[0]["sector_id"] : SqlInt32.Null;
+					m_iRate_intl_id = (dtbl.Rows[0]["rate_intl_id"] != DBNull.Value) ? (SqlInt32)(Int32)dtbl.Rows[0]["rate_intl_id"] : SqlInt32.Null;
+					m_daRate_intl_date = (dtbl.Rows[0]["rate_intl_date"] != DBNull.Value) ? (SqlDateTime)(DateTime)dtbl.Rows[0]["rate_intl_date"] : SqlDateTime.Null;
+					m_sName_formated = (dtbl.Rows[0]["name_formated"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["name_formated"] : SqlString.Null;
 				}
 
 				return dtbl;

@@ -204,6 +204,7 @@ namespace edoka_dms
 				}
 
 				m_iRowsAffected = cmdInsert.ExecuteNonQuery();
+				m_iErrorCode = (SqlInt32)(int)cmdInsert.Parameters["@iErrorCode"].Value;
 
 				if (m_iErrorCode != 0)
 				{
@@ -332,6 +333,7 @@ namespace edoka_dms
 				}
 
 				m_iRowsAffected = cmdUpdate.ExecuteNonQuery();
+				m_iErrorCode = (SqlInt32)(int)cmdUpdate.Parameters["@iErrorCode"].Value;
 
 				if (m_iErrorCode != 0)
 				{
@@ -436,6 +438,7 @@ namespace edoka_dms
 				}
 
 				adpAdapter.Fill(dtbResult);
+				m_iErrorCode = (SqlInt32)(int)cmdSelectOne.Parameters["@iErrorCode"].Value;
 
 				if (m_iErrorCode != 0)
 				{
