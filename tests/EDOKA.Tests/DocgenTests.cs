@@ -121,6 +121,16 @@ namespace EDOKA.Tests
             int bank = texte.IndexOf("Beispielbank Musterland");
             Assert.Equal(("Vorjahr: 1.5%", "Freundliche Grüsse"), (texte[bank - 1], texte[bank + 1]));
             doc.Dispose();
+
+            // Nach dem Banknamen nur ein leerer Absatz: der Text danach bleibt.
+            var kurz = new MemoryStream();
+            kurz.Write(Vorlage);
+            using (var vorlage = WordprocessingDocument.Open(kurz, true))
+                vorlage.MainDocumentPart.Document.Body.Elements<W.Paragraph>().SkipWhile(p => p.InnerText != "Beispielbank Musterland").Skip(1).Take(3).ToList().ForEach(p => p.Remove());
+            texte = Absaetze(new SynFWord().Generate_Word(Convert.ToBase64String(kurz.ToArray()), daten), out doc).Select(p => p.InnerText).ToList();
+            Assert.Equal(new[] { "Beispielbank Musterland", "Freundliche Grüsse" }, texte.SkipWhile(t => t != "Beispielbank Musterland").Take(2));
+            Assert.Contains("Anna Links", texte);
+            doc.Dispose();
         }
 
         [Fact]

@@ -111,7 +111,7 @@ namespace DOCGEN.Klassen
                     {
                        
                     
-                      for (int i=0;i<4;i++) { 
+                      for (int i=0;i<4 && paraindex + 1 < OwnerTextbody.ChildEntities.Count && OwnerTextbody.ChildEntities[paraindex + 1] is WParagraph && (OwnerTextbody.ChildEntities[paraindex + 1] as WParagraph).Items.Count == 0;i++) { 
                         try
                             {
                                 OwnerTextbody.ChildEntities.RemoveAt((paraindex + 1));
@@ -127,7 +127,9 @@ namespace DOCGEN.Klassen
                 }
 
             }
+#if DEBUG
             document.Save(@"x:\docdemo\unterschriften\gaga.docx");
+#endif
             MemoryStream resultstream = new MemoryStream();
             document.Save(resultstream,ft);
 
