@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Stand-in for SQL Server: starts Debian's mariadb-server on this machine only, with its own data folder,
 # sql_mode MSSQL (so [bracketed] names work) and lower_case_table_names=1, then loads EDOKA's schema
-# (001_Database/sql/edoka.sql) anew into the database dbo for the user edoka.
+# (EDOKA_Database/sql/edoka.sql) anew into the database dbo for the user edoka.
 # Connection string for tests and the example (the setting EDOKA_CONNECTIONSTRING):
 #   Server=localhost;Port=3307;Database=dbo;User ID=edoka;Password=edoka
 set -euo pipefail
@@ -25,5 +25,5 @@ CREATE USER IF NOT EXISTS 'edoka'@'%' IDENTIFIED BY 'edoka';
 GRANT ALL ON dbo.* TO 'edoka'@'localhost';
 GRANT ALL ON dbo.* TO 'edoka'@'%';
 SQL
-mariadb --socket="$sock" -uroot dbo <"$here/../001_Database/sql/edoka.sql"
+mariadb --socket="$sock" -uroot dbo <"$here/../EDOKA_Database/sql/edoka.sql"
 echo "database stand-in ready on localhost:$port (database dbo)"
