@@ -2,9 +2,9 @@ using Syncfusion.XlsIO;
 
 namespace DOCGEN.Klassen
 {
-    class SyndFExcel
+    class SynFExcel
     {
-        public SyndFExcel()
+        public SynFExcel()
         {
 
         }
