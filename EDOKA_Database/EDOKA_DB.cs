@@ -366,8 +366,8 @@ namespace EDOKA_Database
 			objSql.Connection = objConnection;
 			try
 			{
-				objSql.Parameters.Add(new SqlParameter("@dokumentid", SqlDbType.VarChar, 22,ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, dokumentid)); 
-				objSql.Parameters.Add(new SqlParameter("@indextyp", SqlDbType.Int, 4,ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, indextyp));
+				objSql.Parameters.Add(new SqlParameter("@dokumentid", SqlDbType.VarChar, 22,ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, dokumentid)); 
+				objSql.Parameters.Add(new SqlParameter("@indextyp", SqlDbType.Int, 4,ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, indextyp));
 				objMyCommand.Fill(result);
 				return result;
 			}
@@ -402,11 +402,11 @@ namespace EDOKA_Database
 			try
 			{
 				objSql.Parameters.Add(new SqlParameter("@dokumentid", SqlDbType.VarChar, 
-					22,ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, dokumentid)); 
+					22,ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, dokumentid)); 
 				objSql.Parameters.Add(new SqlParameter("@bck", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 0));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 0));
 				objSql.Parameters.Add(new SqlParameter("@blsequenz", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 0));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 0));
 								objMyCommand.Fill(result);
 				return result;
 			}
@@ -439,11 +439,11 @@ namespace EDOKA_Database
 			try
 			{
 				objSql.Parameters.Add(new SqlParameter("@statustext", SqlDbType.VarChar, 
-					255,ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, "In Bearbeitung")); 
+					255,ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, "In Bearbeitung")); 
 				objSql.Parameters.Add(new SqlParameter("@dokumentid", SqlDbType.VarChar, 
-					22,ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, dokumentid)); 
+					22,ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, dokumentid)); 
 				objSql.Parameters.Add(new SqlParameter("@currentstatus", SqlDbType.Int, 4,
-					ParameterDirection.Output, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 0));
+					ParameterDirection.Output, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 0));
 				
 				objMyCommand.Fill(result);
 				Status=Convert.ToInt64(objSql.Parameters[2].Value);
@@ -488,69 +488,69 @@ namespace EDOKA_Database
 				}
 				
 				objSql.Parameters.Add(new SqlParameter("@profilnr", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, profilnr));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, profilnr));
 			
 				objSql.Parameters.Add(new SqlParameter("@inrpar00", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, partnernr));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, partnernr));
 			
 				objSql.Parameters.Add(new SqlParameter("@isprache", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 1));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 1));
 				
 				objSql.Parameters.Add(new SqlParameter("@imandant", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 1));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 1));
 			
 				objSql.Parameters.Add(new SqlParameter("@doklist", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 0));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 0));
 				
 				objSql.Parameters.Add(new SqlParameter("@partnerlist", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 1));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 1));
 				
 				objSql.Parameters.Add(new SqlParameter("@doklistdokumentartnr", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed , 0));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed , 0));
 				
 				objSql.Parameters.Add(new SqlParameter("@doklistpartnernr", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 0));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 0));
 				
 				if (partnernr==0)
 				{
 					objSql.Parameters.Add(new SqlParameter("@vollstaendig", SqlDbType.Int, 4,
-						ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 0));
+						ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 0));
 				}
 				else
 				{
 					objSql.Parameters.Add(new SqlParameter("@vollstaendig", SqlDbType.Int, 4,
-						ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 1));
+						ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 1));
 				}
                 if (partnerlist && partnernr != 0)
                 {
                     objSql.Parameters.Add(new SqlParameter("@partnereingegeben", SqlDbType.Int, 4,
-                        ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 1));
+                        ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 1));
                 }
                 else
                 {
                     objSql.Parameters.Add(new SqlParameter("@partnereingegeben", SqlDbType.Int, 4,
-                        ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 0));
+                        ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 0));
                 }
 				
 				objSql.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4,
-					ParameterDirection.Output, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 0));
+					ParameterDirection.Output, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 0));
 				
 				objSql.Parameters.Add(new SqlParameter("@ihasmessage", SqlDbType.Int, 4,
-					ParameterDirection.Output, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 0));
+					ParameterDirection.Output, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 0));
 				
 				objSql.Parameters.Add(new SqlParameter("@firstentry", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 0));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 0));
 				
 				objSql.Parameters.Add(new SqlParameter("@lastentry", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 1000000));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 1000000));
 				
 				objSql.Parameters.Add(new SqlParameter("@pagedirection", SqlDbType.Int, 4,
-					ParameterDirection.InputOutput, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 0));
+					ParameterDirection.InputOutput, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 0));
 				
 				objSql.Parameters.Add(new SqlParameter("@searchstring", SqlDbType.VarChar, 25,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, ""));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, ""));
 				objSql.Parameters.Add(new SqlParameter("@fanummer3", SqlDbType.VarChar, 
-					128,ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, "")); 
+					128,ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, "")); 
 
 				connection.Open();								
 				objMyCommand.Fill(result);
@@ -591,55 +591,55 @@ namespace EDOKA_Database
 			try
 			{
 				objSql.Parameters.Add(new SqlParameter("@profilnr", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, profilnr));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, profilnr));
 				
 				objSql.Parameters.Add(new SqlParameter("@inrpar00", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, partnernr));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, partnernr));
 				
 				objSql.Parameters.Add(new SqlParameter("@isprache", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 1));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 1));
 				
 				objSql.Parameters.Add(new SqlParameter("@imandant", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 1));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 1));
 				
 				objSql.Parameters.Add(new SqlParameter("@doklist", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 1));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 1));
 				
 				objSql.Parameters.Add(new SqlParameter("@partnerlist", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 0));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 0));
 				
 				objSql.Parameters.Add(new SqlParameter("@doklistdokumentartnr", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, dokumentartnr));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, dokumentartnr));
 				
 				objSql.Parameters.Add(new SqlParameter("@doklistpartnernr", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, partnernr));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, partnernr));
 				
 				objSql.Parameters.Add(new SqlParameter("@vollstaendig", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 1));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 1));
 				
 				objSql.Parameters.Add(new SqlParameter("@partnereingegeben", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 0));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 0));
 
 				if (alleDokumente)
 				{
 					objSql.Parameters.Add(new SqlParameter("@alledokumente", SqlDbType.Int, 4,
-						ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 1));
+						ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 1));
 				}
 				else
 				{
 					objSql.Parameters.Add(new SqlParameter("@alledokumente", SqlDbType.Int, 4,
-						ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 0));
+						ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 0));
 				}
 
 				objSql.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4,
-					ParameterDirection.Output, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, 0));
+					ParameterDirection.Output, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 0));
 				
 
 				objSql.Parameters.Add(new SqlParameter("@searchstring", SqlDbType.VarChar, 25,
-					ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, ""));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, ""));
 				
 				objSql.Parameters.Add(new SqlParameter("@fanummer3", SqlDbType.VarChar, 
-					255,ParameterDirection.Input, true, (System.Byte)10, (System.Byte)0, "", System.Data.DataRowVersion.Proposed, ""));
+					255,ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, ""));
 				
 				objMyCommand.Fill(result);
 				return result;

@@ -204,7 +204,7 @@ namespace edoka_dms
 				}
 
 				m_iRowsAffected = cmdInsert.ExecuteNonQuery();
-				m_iErrorCode = (SqlInt32)(int)cmdInsert.Parameters["@iErrorCode"].Value;
+				m_iErrorCode = (int)cmdInsert.Parameters["@iErrorCode"].Value;
 
 				if (m_iErrorCode != 0)
 				{
@@ -333,7 +333,7 @@ namespace edoka_dms
 				}
 
 				m_iRowsAffected = cmdUpdate.ExecuteNonQuery();
-				m_iErrorCode = (SqlInt32)(int)cmdUpdate.Parameters["@iErrorCode"].Value;
+				m_iErrorCode = (int)cmdUpdate.Parameters["@iErrorCode"].Value;
 
 				if (m_iErrorCode != 0)
 				{
@@ -385,7 +385,7 @@ namespace edoka_dms
 				}
 
 				m_iRowsAffected = cmdDelete.ExecuteNonQuery();
-				m_iErrorCode = (SqlInt32)(int)cmdDelete.Parameters["@iErrorCode"].Value;
+				m_iErrorCode = (int)cmdDelete.Parameters["@iErrorCode"].Value;
 
 				if (m_iErrorCode != 0)
 				{
@@ -438,7 +438,7 @@ namespace edoka_dms
 				}
 
 				adpAdapter.Fill(dtbResult);
-				m_iErrorCode = (SqlInt32)(int)cmdSelectOne.Parameters["@iErrorCode"].Value;
+				m_iErrorCode = (int)cmdSelectOne.Parameters["@iErrorCode"].Value;
 
 				if (m_iErrorCode != 0)
 				{
@@ -572,7 +572,7 @@ namespace edoka_dms
 				}
 				
 				adpAdapter.Fill(dtbResult);
-				m_iErrorCode = (SqlInt32)(int)cmdSelectAll.Parameters["@iErrorCode"].Value;
+				m_iErrorCode = (int)cmdSelectAll.Parameters["@iErrorCode"].Value;
 
 				if (m_iErrorCode != 0)
 				{

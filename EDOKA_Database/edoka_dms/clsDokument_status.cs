@@ -74,8 +74,8 @@ namespace edoka_dms
 
 				this.m_iRowsAffected = cmdInsert.ExecuteNonQuery();
                 
-				this.m_iDokument_statusnr = (SqlInt32)(int)cmdInsert.Parameters["@idokument_statusnr"].Value;
-				this.m_iErrorCode = (SqlInt32)(int)cmdInsert.Parameters["@iErrorCode"].Value;
+				this.m_iDokument_statusnr = (int)cmdInsert.Parameters["@idokument_statusnr"].Value;
+				this.m_iErrorCode = (int)cmdInsert.Parameters["@iErrorCode"].Value;
 				if (this.m_iErrorCode != 0)
 					throw new Exception("Stored Procedure \'pr_dokument_status_Insert\' reported the ErrorCode: " + this.m_iErrorCode);
 			}
@@ -140,7 +140,7 @@ namespace edoka_dms
 
 				this.m_iRowsAffected = cmdUpdate.ExecuteNonQuery();
                 
-				this.m_iErrorCode = (SqlInt32)(int)cmdUpdate.Parameters["@iErrorCode"].Value;
+				this.m_iErrorCode = (int)cmdUpdate.Parameters["@iErrorCode"].Value;
 				if (this.m_iErrorCode != 0)
 					throw new Exception("Stored Procedure \'pr_dokument_status_Update\' reported the ErrorCode: " + this.m_iErrorCode);
 			}
@@ -192,7 +192,7 @@ namespace edoka_dms
 
 				this.m_iRowsAffected = cmdDelete.ExecuteNonQuery();
                 
-				this.m_iErrorCode = (SqlInt32)(int)cmdDelete.Parameters["@iErrorCode"].Value;
+				this.m_iErrorCode = (int)cmdDelete.Parameters["@iErrorCode"].Value;
 				if (this.m_iErrorCode != 0)
 					throw new Exception("Stored Procedure \'pr_dokument_status_Delete\' reported the ErrorCode: " + this.m_iErrorCode);
 			}
@@ -247,25 +247,25 @@ namespace edoka_dms
 
 				sda4Result.Fill(dt4Result);
                 
-				this.m_iErrorCode = (SqlInt32)(int)cmdSelect.Parameters["@iErrorCode"].Value;
+				this.m_iErrorCode = (int)cmdSelect.Parameters["@iErrorCode"].Value;
 				if (this.m_iErrorCode != 0)
 					throw new Exception("Stored Procedure \'pr_dokument_status_SelectOne\' reported the ErrorCode: " + this.m_iErrorCode);
 
 				if (dt4Result.Rows.Count > 0)
 				{
-					this.m_iDokument_statusnr = (SqlInt32)(int)dt4Result.Rows[0]["dokument_statusnr"];
-					this.m_sDokumenitid = (dt4Result.Rows[0]["dokumenitid"] == System.DBNull.Value) ? SqlString.Null : (SqlString)(string)dt4Result.Rows[0]["dokumenitid"];
-					this.m_iStatus_bezeichnungnr = (dt4Result.Rows[0]["status_bezeichnungnr"] == System.DBNull.Value) ? SqlInt32.Null : (SqlInt32)(int)dt4Result.Rows[0]["status_bezeichnungnr"];
-					this.m_sBezeichnung = (dt4Result.Rows[0]["bezeichnung"] == System.DBNull.Value) ? SqlString.Null : (SqlString)(string)dt4Result.Rows[0]["bezeichnung"];
-					this.m_sReihenfolge = (dt4Result.Rows[0]["reihenfolge"] == System.DBNull.Value) ? SqlString.Null : (SqlString)(string)dt4Result.Rows[0]["reihenfolge"];
-					this.m_bFolgestatus_durch_anderen_verantwortlichen = (dt4Result.Rows[0]["folgestatus_durch_anderen_verantwortlichen"] == System.DBNull.Value) ? SqlBoolean.Null : (SqlBoolean)(bool)dt4Result.Rows[0]["folgestatus_durch_anderen_verantwortlichen"];
-					this.m_bDokument_bearbeitung_moeglich = (dt4Result.Rows[0]["dokument_bearbeitung_moeglich"] == System.DBNull.Value) ? SqlBoolean.Null : (SqlBoolean)(bool)dt4Result.Rows[0]["dokument_bearbeitung_moeglich"];
-					this.m_iErledigung_ab = (dt4Result.Rows[0]["erledigung_ab"] == System.DBNull.Value) ? SqlInt32.Null : (SqlInt32)(int)dt4Result.Rows[0]["erledigung_ab"];
-					this.m_bDokument_ausgangsarchivierung = (dt4Result.Rows[0]["dokument_ausgangsarchivierung"] == System.DBNull.Value) ? SqlBoolean.Null : (SqlBoolean)(bool)dt4Result.Rows[0]["dokument_ausgangsarchivierung"];
-					this.m_bDokument_bearbeitung_abgeschlossen = (dt4Result.Rows[0]["dokument_bearbeitung_abgeschlossen"] == System.DBNull.Value) ? SqlBoolean.Null : (SqlBoolean)(bool)dt4Result.Rows[0]["dokument_bearbeitung_abgeschlossen"];
-					this.m_bAktiv = (dt4Result.Rows[0]["aktiv"] == System.DBNull.Value) ? SqlBoolean.Null : (SqlBoolean)(bool)dt4Result.Rows[0]["aktiv"];
-					this.m_daErstellt_am = (dt4Result.Rows[0]["erstellt_am"] == System.DBNull.Value) ? SqlDateTime.Null : (SqlDateTime)(DateTime)dt4Result.Rows[0]["erstellt_am"];
-					this.m_iMutierer = (dt4Result.Rows[0]["mutierer"] == System.DBNull.Value) ? SqlInt32.Null : (SqlInt32)(int)dt4Result.Rows[0]["mutierer"];
+					this.m_iDokument_statusnr = (int)dt4Result.Rows[0]["dokument_statusnr"];
+					this.m_sDokumenitid = (dt4Result.Rows[0]["dokumenitid"] == System.DBNull.Value) ? SqlString.Null : (string)dt4Result.Rows[0]["dokumenitid"];
+					this.m_iStatus_bezeichnungnr = (dt4Result.Rows[0]["status_bezeichnungnr"] == System.DBNull.Value) ? SqlInt32.Null : (int)dt4Result.Rows[0]["status_bezeichnungnr"];
+					this.m_sBezeichnung = (dt4Result.Rows[0]["bezeichnung"] == System.DBNull.Value) ? SqlString.Null : (string)dt4Result.Rows[0]["bezeichnung"];
+					this.m_sReihenfolge = (dt4Result.Rows[0]["reihenfolge"] == System.DBNull.Value) ? SqlString.Null : (string)dt4Result.Rows[0]["reihenfolge"];
+					this.m_bFolgestatus_durch_anderen_verantwortlichen = (dt4Result.Rows[0]["folgestatus_durch_anderen_verantwortlichen"] == System.DBNull.Value) ? SqlBoolean.Null : (bool)dt4Result.Rows[0]["folgestatus_durch_anderen_verantwortlichen"];
+					this.m_bDokument_bearbeitung_moeglich = (dt4Result.Rows[0]["dokument_bearbeitung_moeglich"] == System.DBNull.Value) ? SqlBoolean.Null : (bool)dt4Result.Rows[0]["dokument_bearbeitung_moeglich"];
+					this.m_iErledigung_ab = (dt4Result.Rows[0]["erledigung_ab"] == System.DBNull.Value) ? SqlInt32.Null : (int)dt4Result.Rows[0]["erledigung_ab"];
+					this.m_bDokument_ausgangsarchivierung = (dt4Result.Rows[0]["dokument_ausgangsarchivierung"] == System.DBNull.Value) ? SqlBoolean.Null : (bool)dt4Result.Rows[0]["dokument_ausgangsarchivierung"];
+					this.m_bDokument_bearbeitung_abgeschlossen = (dt4Result.Rows[0]["dokument_bearbeitung_abgeschlossen"] == System.DBNull.Value) ? SqlBoolean.Null : (bool)dt4Result.Rows[0]["dokument_bearbeitung_abgeschlossen"];
+					this.m_bAktiv = (dt4Result.Rows[0]["aktiv"] == System.DBNull.Value) ? SqlBoolean.Null : (bool)dt4Result.Rows[0]["aktiv"];
+					this.m_daErstellt_am = (dt4Result.Rows[0]["erstellt_am"] == System.DBNull.Value) ? SqlDateTime.Null : (DateTime)dt4Result.Rows[0]["erstellt_am"];
+					this.m_iMutierer = (dt4Result.Rows[0]["mutierer"] == System.DBNull.Value) ? SqlInt32.Null : (int)dt4Result.Rows[0]["mutierer"];
 				}
 
 				return dt4Result;
@@ -317,7 +317,7 @@ namespace edoka_dms
 
 				sda4Result.Fill(dt4Result);
                 
-				this.m_iErrorCode = (SqlInt32)(int)cmdSelect.Parameters["@iErrorCode"].Value;
+				this.m_iErrorCode = (int)cmdSelect.Parameters["@iErrorCode"].Value;
 				if (this.m_iErrorCode != 0)
 					throw new Exception("Stored Procedure \'pr_dokument_status_SelectAll\' reported the ErrorCode: " + this.m_iErrorCode);
 

@@ -164,23 +164,23 @@ namespace edoka_dms
 
             try
             {
-                scoInsert.Parameters.Add(new SqlParameter("@idokumentstatusnr", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iDokumentstatusnr));
-                scoInsert.Parameters.Add(new SqlParameter("@idokumenttypnr", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iDokumenttypnr));
-                scoInsert.Parameters.Add(new SqlParameter("@istatustypnr", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iStatustypnr));
-                scoInsert.Parameters.Add(new SqlParameter("@istatus_bezeichnungnr", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iStatus_bezeichnungnr));
-                scoInsert.Parameters.Add(new SqlParameter("@ireihenfolge", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iReihenfolge));
-                scoInsert.Parameters.Add(new SqlParameter("@bfolgestatus_durch_anderen_verantwortlichen", SqlDbType.Bit, 1, ParameterDirection.Input, false, 0, 0, "", DataRowVersion.Proposed, (SqlBoolean)m_bFolgestatus_durch_anderen_verantwortlichen));
-                scoInsert.Parameters.Add(new SqlParameter("@bdokumentbearbeitung_moeglich", SqlDbType.Bit, 1, ParameterDirection.Input, false, 0, 0, "", DataRowVersion.Proposed, (SqlBoolean)m_bDokumentbearbeitung_moeglich));
-                scoInsert.Parameters.Add(new SqlParameter("@ierledigung_ab", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iErledigung_ab));
-                scoInsert.Parameters.Add(new SqlParameter("@bdokument_ausgangsarchivieren", SqlDbType.Bit, 1, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, (SqlBoolean)m_bDokument_ausgangsarchivieren));
-                scoInsert.Parameters.Add(new SqlParameter("@bdokument_bearbeitung_abgeschlossen", SqlDbType.Bit, 1, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, (SqlBoolean)m_bDokument_bearbeitung_abgeschlossen));
-                scoInsert.Parameters.Add(new SqlParameter("@imandantnr", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iMandantnr));
-                scoInsert.Parameters.Add(new SqlParameter("@baktiv", SqlDbType.Bit, 1, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, (SqlBoolean)m_bAktiv));
-                scoInsert.Parameters.Add(new SqlParameter("@daerstellt_am", SqlDbType.DateTime, 8, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, (SqlDateTime)m_daErstellt_am));
-                scoInsert.Parameters.Add(new SqlParameter("@damutiert_am", SqlDbType.DateTime, 8, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, (SqlDateTime)m_daMutiert_am));
-                scoInsert.Parameters.Add(new SqlParameter("@imutierer", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iMutierer));
-                scoInsert.Parameters.Add(new SqlParameter("@istatustyp", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iStatustyp));
-                scoInsert.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4, ParameterDirection.Output, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iErrorCode));
+                scoInsert.Parameters.Add(new SqlParameter("@idokumentstatusnr", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, m_iDokumentstatusnr));
+                scoInsert.Parameters.Add(new SqlParameter("@idokumenttypnr", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iDokumenttypnr));
+                scoInsert.Parameters.Add(new SqlParameter("@istatustypnr", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iStatustypnr));
+                scoInsert.Parameters.Add(new SqlParameter("@istatus_bezeichnungnr", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iStatus_bezeichnungnr));
+                scoInsert.Parameters.Add(new SqlParameter("@ireihenfolge", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, m_iReihenfolge));
+                scoInsert.Parameters.Add(new SqlParameter("@bfolgestatus_durch_anderen_verantwortlichen", SqlDbType.Bit, 1, ParameterDirection.Input, false, 0, 0, "", DataRowVersion.Proposed, m_bFolgestatus_durch_anderen_verantwortlichen));
+                scoInsert.Parameters.Add(new SqlParameter("@bdokumentbearbeitung_moeglich", SqlDbType.Bit, 1, ParameterDirection.Input, false, 0, 0, "", DataRowVersion.Proposed, m_bDokumentbearbeitung_moeglich));
+                scoInsert.Parameters.Add(new SqlParameter("@ierledigung_ab", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, m_iErledigung_ab));
+                scoInsert.Parameters.Add(new SqlParameter("@bdokument_ausgangsarchivieren", SqlDbType.Bit, 1, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bDokument_ausgangsarchivieren));
+                scoInsert.Parameters.Add(new SqlParameter("@bdokument_bearbeitung_abgeschlossen", SqlDbType.Bit, 1, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bDokument_bearbeitung_abgeschlossen));
+                scoInsert.Parameters.Add(new SqlParameter("@imandantnr", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iMandantnr));
+                scoInsert.Parameters.Add(new SqlParameter("@baktiv", SqlDbType.Bit, 1, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bAktiv));
+                scoInsert.Parameters.Add(new SqlParameter("@daerstellt_am", SqlDbType.DateTime, 8, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_daErstellt_am));
+                scoInsert.Parameters.Add(new SqlParameter("@damutiert_am", SqlDbType.DateTime, 8, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_daMutiert_am));
+                scoInsert.Parameters.Add(new SqlParameter("@imutierer", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iMutierer));
+                scoInsert.Parameters.Add(new SqlParameter("@istatustyp", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iStatustyp));
+                scoInsert.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4, ParameterDirection.Output, true, 10, 0, "", DataRowVersion.Proposed, m_iErrorCode));
 
                 if (m_bMainConnectionIsCreatedLocal)
                     m_scoMainConnection.Open();
@@ -191,9 +191,9 @@ namespace edoka_dms
                 }
 
                 m_iRowsAffected = scoInsert.ExecuteNonQuery();
-                m_iErrorCode = (SqlInt32)(int)scoInsert.Parameters["@iErrorCode"].Value;
-                if ((SqlBoolean)(m_iErrorCode != 0))
-                    throw new Exception("Stored Procedure 'pr_dokumentstatus_Insert' reported the ErrorCode: " + (SqlInt32)m_iErrorCode);
+                m_iErrorCode = (int)scoInsert.Parameters["@iErrorCode"].Value;
+                if (m_iErrorCode != 0)
+                    throw new Exception("Stored Procedure 'pr_dokumentstatus_Insert' reported the ErrorCode: " + m_iErrorCode);
 
                 return true;
             }
@@ -239,23 +239,23 @@ namespace edoka_dms
 
             try
             {
-                scoUpdate.Parameters.Add(new SqlParameter("@idokumentstatusnr", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iDokumentstatusnr));
-                scoUpdate.Parameters.Add(new SqlParameter("@idokumenttypnr", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iDokumenttypnr));
-                scoUpdate.Parameters.Add(new SqlParameter("@istatustypnr", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iStatustypnr));
-                scoUpdate.Parameters.Add(new SqlParameter("@istatus_bezeichnungnr", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iStatus_bezeichnungnr));
-                scoUpdate.Parameters.Add(new SqlParameter("@ireihenfolge", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iReihenfolge));
-                scoUpdate.Parameters.Add(new SqlParameter("@bfolgestatus_durch_anderen_verantwortlichen", SqlDbType.Bit, 1, ParameterDirection.Input, false, 0, 0, "", DataRowVersion.Proposed, (SqlBoolean)m_bFolgestatus_durch_anderen_verantwortlichen));
-                scoUpdate.Parameters.Add(new SqlParameter("@bdokumentbearbeitung_moeglich", SqlDbType.Bit, 1, ParameterDirection.Input, false, 0, 0, "", DataRowVersion.Proposed, (SqlBoolean)m_bDokumentbearbeitung_moeglich));
-                scoUpdate.Parameters.Add(new SqlParameter("@ierledigung_ab", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iErledigung_ab));
-                scoUpdate.Parameters.Add(new SqlParameter("@bdokument_ausgangsarchivieren", SqlDbType.Bit, 1, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, (SqlBoolean)m_bDokument_ausgangsarchivieren));
-                scoUpdate.Parameters.Add(new SqlParameter("@bdokument_bearbeitung_abgeschlossen", SqlDbType.Bit, 1, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, (SqlBoolean)m_bDokument_bearbeitung_abgeschlossen));
-                scoUpdate.Parameters.Add(new SqlParameter("@imandantnr", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iMandantnr));
-                scoUpdate.Parameters.Add(new SqlParameter("@baktiv", SqlDbType.Bit, 1, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, (SqlBoolean)m_bAktiv));
-                scoUpdate.Parameters.Add(new SqlParameter("@daerstellt_am", SqlDbType.DateTime, 8, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, (SqlDateTime)m_daErstellt_am));
-                scoUpdate.Parameters.Add(new SqlParameter("@damutiert_am", SqlDbType.DateTime, 8, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, (SqlDateTime)m_daMutiert_am));
-                scoUpdate.Parameters.Add(new SqlParameter("@imutierer", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iMutierer));
-                scoUpdate.Parameters.Add(new SqlParameter("@istatustyp", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iStatustyp));
-                scoUpdate.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4, ParameterDirection.Output, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iErrorCode));
+                scoUpdate.Parameters.Add(new SqlParameter("@idokumentstatusnr", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, m_iDokumentstatusnr));
+                scoUpdate.Parameters.Add(new SqlParameter("@idokumenttypnr", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iDokumenttypnr));
+                scoUpdate.Parameters.Add(new SqlParameter("@istatustypnr", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iStatustypnr));
+                scoUpdate.Parameters.Add(new SqlParameter("@istatus_bezeichnungnr", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iStatus_bezeichnungnr));
+                scoUpdate.Parameters.Add(new SqlParameter("@ireihenfolge", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, m_iReihenfolge));
+                scoUpdate.Parameters.Add(new SqlParameter("@bfolgestatus_durch_anderen_verantwortlichen", SqlDbType.Bit, 1, ParameterDirection.Input, false, 0, 0, "", DataRowVersion.Proposed, m_bFolgestatus_durch_anderen_verantwortlichen));
+                scoUpdate.Parameters.Add(new SqlParameter("@bdokumentbearbeitung_moeglich", SqlDbType.Bit, 1, ParameterDirection.Input, false, 0, 0, "", DataRowVersion.Proposed, m_bDokumentbearbeitung_moeglich));
+                scoUpdate.Parameters.Add(new SqlParameter("@ierledigung_ab", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, m_iErledigung_ab));
+                scoUpdate.Parameters.Add(new SqlParameter("@bdokument_ausgangsarchivieren", SqlDbType.Bit, 1, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bDokument_ausgangsarchivieren));
+                scoUpdate.Parameters.Add(new SqlParameter("@bdokument_bearbeitung_abgeschlossen", SqlDbType.Bit, 1, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bDokument_bearbeitung_abgeschlossen));
+                scoUpdate.Parameters.Add(new SqlParameter("@imandantnr", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iMandantnr));
+                scoUpdate.Parameters.Add(new SqlParameter("@baktiv", SqlDbType.Bit, 1, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bAktiv));
+                scoUpdate.Parameters.Add(new SqlParameter("@daerstellt_am", SqlDbType.DateTime, 8, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_daErstellt_am));
+                scoUpdate.Parameters.Add(new SqlParameter("@damutiert_am", SqlDbType.DateTime, 8, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_daMutiert_am));
+                scoUpdate.Parameters.Add(new SqlParameter("@imutierer", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iMutierer));
+                scoUpdate.Parameters.Add(new SqlParameter("@istatustyp", SqlDbType.Int, 4, ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iStatustyp));
+                scoUpdate.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4, ParameterDirection.Output, true, 10, 0, "", DataRowVersion.Proposed, m_iErrorCode));
 
                 if (m_bMainConnectionIsCreatedLocal)
                     m_scoMainConnection.Open();
@@ -266,9 +266,9 @@ namespace edoka_dms
                 }
 
                 m_iRowsAffected = scoUpdate.ExecuteNonQuery();
-                m_iErrorCode = (SqlInt32)(int)scoUpdate.Parameters["@iErrorCode"].Value;
-                if ((SqlBoolean)(m_iErrorCode != 0))
-                    throw new Exception("Stored Procedure 'pr_dokumentstatus_Update' reported the ErrorCode: " + (SqlInt32)m_iErrorCode);
+                m_iErrorCode = (int)scoUpdate.Parameters["@iErrorCode"].Value;
+                if (m_iErrorCode != 0)
+                    throw new Exception("Stored Procedure 'pr_dokumentstatus_Update' reported the ErrorCode: " + m_iErrorCode);
 
                 return true;
             }
@@ -299,8 +299,8 @@ namespace edoka_dms
 
             try
             {
-                scoDelete.Parameters.Add(new SqlParameter("@idokumentstatusnr", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iDokumentstatusnr));
-                scoDelete.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4, ParameterDirection.Output, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iErrorCode));
+                scoDelete.Parameters.Add(new SqlParameter("@idokumentstatusnr", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, m_iDokumentstatusnr));
+                scoDelete.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4, ParameterDirection.Output, true, 10, 0, "", DataRowVersion.Proposed, m_iErrorCode));
 
                 if (m_bMainConnectionIsCreatedLocal)
                     m_scoMainConnection.Open();
@@ -311,9 +311,9 @@ namespace edoka_dms
                 }
 
                 m_iRowsAffected = scoDelete.ExecuteNonQuery();
-                m_iErrorCode = (SqlInt32)(int)scoDelete.Parameters["@iErrorCode"].Value;
-                if ((SqlBoolean)(m_iErrorCode != 0))
-                    throw new Exception("Stored Procedure 'pr_dokumentstatus_Delete' reported the ErrorCode: " + (SqlInt32)m_iErrorCode);
+                m_iErrorCode = (int)scoDelete.Parameters["@iErrorCode"].Value;
+                if (m_iErrorCode != 0)
+                    throw new Exception("Stored Procedure 'pr_dokumentstatus_Delete' reported the ErrorCode: " + m_iErrorCode);
 
                 return true;
             }
@@ -346,8 +346,8 @@ namespace edoka_dms
 
             try
             {
-                scoSelect.Parameters.Add(new SqlParameter("@idokumentstatusnr", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iDokumentstatusnr));
-                scoSelect.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4, ParameterDirection.Output, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iErrorCode));
+                scoSelect.Parameters.Add(new SqlParameter("@idokumentstatusnr", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, m_iDokumentstatusnr));
+                scoSelect.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4, ParameterDirection.Output, true, 10, 0, "", DataRowVersion.Proposed, m_iErrorCode));
 
                 if (m_bMainConnectionIsCreatedLocal)
                     m_scoMainConnection.Open();
@@ -358,28 +358,28 @@ namespace edoka_dms
                 }
 
                 sdaSelectAdapter.Fill(dstResultTable);
-                m_iErrorCode = (SqlInt32)(int)scoSelect.Parameters["@iErrorCode"].Value;
-                if ((SqlBoolean)(m_iErrorCode != 0))
-                    throw new Exception("Stored Procedure 'pr_dokumentstatus_SelectOne' reported the ErrorCode: " + (SqlInt32)m_iErrorCode);
+                m_iErrorCode = (int)scoSelect.Parameters["@iErrorCode"].Value;
+                if (m_iErrorCode != 0)
+                    throw new Exception("Stored Procedure 'pr_dokumentstatus_SelectOne' reported the ErrorCode: " + m_iErrorCode);
 
                 if (dstResultTable.Rows.Count > 0)
                 {
-                    m_iDokumentstatusnr = (SqlInt32)(int)dstResultTable.Rows[0]["dokumentstatusnr"];
-                    m_iDokumenttypnr = dstResultTable.Rows[0]["dokumenttypnr"] == System.DBNull.Value ? SqlInt32.Null : (SqlInt32)(int)dstResultTable.Rows[0]["dokumenttypnr"];
-                    m_iStatustypnr = dstResultTable.Rows[0]["statustypnr"] == System.DBNull.Value ? SqlInt32.Null : (SqlInt32)(int)dstResultTable.Rows[0]["statustypnr"];
-                    m_iStatus_bezeichnungnr = dstResultTable.Rows[0]["status_bezeichnungnr"] == System.DBNull.Value ? SqlInt32.Null : (SqlInt32)(int)dstResultTable.Rows[0]["status_bezeichnungnr"];
-                    m_iReihenfolge = (SqlInt32)(int)dstResultTable.Rows[0]["reihenfolge"];
-                    m_bFolgestatus_durch_anderen_verantwortlichen = (SqlBoolean)((bool)dstResultTable.Rows[0]["folgestatus_durch_anderen_verantwortlichen"]);
-                    m_bDokumentbearbeitung_moeglich = (SqlBoolean)((bool)dstResultTable.Rows[0]["dokumentbearbeitung_moeglich"]);
-                    m_iErledigung_ab = (SqlInt32)(int)dstResultTable.Rows[0]["erledigung_ab"];
-                    m_bDokument_ausgangsarchivieren = dstResultTable.Rows[0]["dokument_ausgangsarchivieren"] == System.DBNull.Value ? SqlBoolean.Null : (SqlBoolean)((bool)dstResultTable.Rows[0]["dokument_ausgangsarchivieren"]);
-                    m_bDokument_bearbeitung_abgeschlossen = dstResultTable.Rows[0]["dokument_bearbeitung_abgeschlossen"] == System.DBNull.Value ? SqlBoolean.Null : (SqlBoolean)((bool)dstResultTable.Rows[0]["dokument_bearbeitung_abgeschlossen"]);
-                    m_iMandantnr = dstResultTable.Rows[0]["mandantnr"] == System.DBNull.Value ? SqlInt32.Null : (SqlInt32)(int)dstResultTable.Rows[0]["mandantnr"];
-                    m_bAktiv = dstResultTable.Rows[0]["aktiv"] == System.DBNull.Value ? SqlBoolean.Null : (SqlBoolean)((bool)dstResultTable.Rows[0]["aktiv"]);
-                    m_daErstellt_am = dstResultTable.Rows[0]["erstellt_am"] == System.DBNull.Value ? SqlDateTime.Null : (SqlDateTime)((System.DateTime)dstResultTable.Rows[0]["erstellt_am"]);
-                    m_daMutiert_am = dstResultTable.Rows[0]["mutiert_am"] == System.DBNull.Value ? SqlDateTime.Null : (SqlDateTime)((System.DateTime)dstResultTable.Rows[0]["mutiert_am"]);
-                    m_iMutierer = dstResultTable.Rows[0]["mutierer"] == System.DBNull.Value ? SqlInt32.Null : (SqlInt32)(int)dstResultTable.Rows[0]["mutierer"];
-                    m_iStatustyp = dstResultTable.Rows[0]["statustyp"] == System.DBNull.Value ? SqlInt32.Null : (SqlInt32)(int)dstResultTable.Rows[0]["statustyp"];
+                    m_iDokumentstatusnr = (int)dstResultTable.Rows[0]["dokumentstatusnr"];
+                    m_iDokumenttypnr = dstResultTable.Rows[0]["dokumenttypnr"] == System.DBNull.Value ? SqlInt32.Null : (int)dstResultTable.Rows[0]["dokumenttypnr"];
+                    m_iStatustypnr = dstResultTable.Rows[0]["statustypnr"] == System.DBNull.Value ? SqlInt32.Null : (int)dstResultTable.Rows[0]["statustypnr"];
+                    m_iStatus_bezeichnungnr = dstResultTable.Rows[0]["status_bezeichnungnr"] == System.DBNull.Value ? SqlInt32.Null : (int)dstResultTable.Rows[0]["status_bezeichnungnr"];
+                    m_iReihenfolge = (int)dstResultTable.Rows[0]["reihenfolge"];
+                    m_bFolgestatus_durch_anderen_verantwortlichen = (bool)dstResultTable.Rows[0]["folgestatus_durch_anderen_verantwortlichen"];
+                    m_bDokumentbearbeitung_moeglich = (bool)dstResultTable.Rows[0]["dokumentbearbeitung_moeglich"];
+                    m_iErledigung_ab = (int)dstResultTable.Rows[0]["erledigung_ab"];
+                    m_bDokument_ausgangsarchivieren = dstResultTable.Rows[0]["dokument_ausgangsarchivieren"] == System.DBNull.Value ? SqlBoolean.Null : (bool)dstResultTable.Rows[0]["dokument_ausgangsarchivieren"];
+                    m_bDokument_bearbeitung_abgeschlossen = dstResultTable.Rows[0]["dokument_bearbeitung_abgeschlossen"] == System.DBNull.Value ? SqlBoolean.Null : (bool)dstResultTable.Rows[0]["dokument_bearbeitung_abgeschlossen"];
+                    m_iMandantnr = dstResultTable.Rows[0]["mandantnr"] == System.DBNull.Value ? SqlInt32.Null : (int)dstResultTable.Rows[0]["mandantnr"];
+                    m_bAktiv = dstResultTable.Rows[0]["aktiv"] == System.DBNull.Value ? SqlBoolean.Null : (bool)dstResultTable.Rows[0]["aktiv"];
+                    m_daErstellt_am = dstResultTable.Rows[0]["erstellt_am"] == System.DBNull.Value ? SqlDateTime.Null : (System.DateTime)dstResultTable.Rows[0]["erstellt_am"];
+                    m_daMutiert_am = dstResultTable.Rows[0]["mutiert_am"] == System.DBNull.Value ? SqlDateTime.Null : (System.DateTime)dstResultTable.Rows[0]["mutiert_am"];
+                    m_iMutierer = dstResultTable.Rows[0]["mutierer"] == System.DBNull.Value ? SqlInt32.Null : (int)dstResultTable.Rows[0]["mutierer"];
+                    m_iStatustyp = dstResultTable.Rows[0]["statustyp"] == System.DBNull.Value ? SqlInt32.Null : (int)dstResultTable.Rows[0]["statustyp"];
                 }
 
                 return dstResultTable;
@@ -413,7 +413,7 @@ namespace edoka_dms
 
             try
             {
-                scoSelect.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4, ParameterDirection.Output, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iErrorCode));
+                scoSelect.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4, ParameterDirection.Output, true, 10, 0, "", DataRowVersion.Proposed, m_iErrorCode));
 
                 if (m_bMainConnectionIsCreatedLocal)
                     m_scoMainConnection.Open();
@@ -424,9 +424,9 @@ namespace edoka_dms
                 }
 
                 sdaSelectAdapter.Fill(dstResultTable);
-                m_iErrorCode = (SqlInt32)(int)scoSelect.Parameters["@iErrorCode"].Value;
-                if ((SqlBoolean)(m_iErrorCode != 0))
-                    throw new Exception("Stored Procedure 'pr_dokumentstatus_SelectAll' reported the ErrorCode: " + (SqlInt32)m_iErrorCode);
+                m_iErrorCode = (int)scoSelect.Parameters["@iErrorCode"].Value;
+                if (m_iErrorCode != 0)
+                    throw new Exception("Stored Procedure 'pr_dokumentstatus_SelectAll' reported the ErrorCode: " + m_iErrorCode);
 
                 return dstResultTable;
             }

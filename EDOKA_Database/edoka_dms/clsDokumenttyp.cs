@@ -41,8 +41,8 @@ namespace edoka_dms
 
             try
             {
-                scoSelect.Parameters.Add(new SqlParameter("@idokumenttypnr", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iDokumenttypnr));
-                scoSelect.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4, ParameterDirection.Output, true, 10, 0, "", DataRowVersion.Proposed, (SqlInt32)m_iErrorCode));
+                scoSelect.Parameters.Add(new SqlParameter("@idokumenttypnr", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, m_iDokumenttypnr));
+                scoSelect.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4, ParameterDirection.Output, true, 10, 0, "", DataRowVersion.Proposed, m_iErrorCode));
 
                 if (m_bMainConnectionIsCreatedLocal)
                     m_scoMainConnection.Open();
@@ -53,20 +53,20 @@ namespace edoka_dms
                 }
 
                 sdaSelectAdapter.Fill(dstResultTable);
-                m_iErrorCode = (SqlInt32)(int)scoSelect.Parameters["@iErrorCode"].Value;
-                if ((SqlBoolean)(m_iErrorCode != 0))
-                    throw new Exception("Stored Procedure 'pr_dokumenttyp_SelectOne' reported the ErrorCode: " + (SqlInt32)m_iErrorCode);
+                m_iErrorCode = (int)scoSelect.Parameters["@iErrorCode"].Value;
+                if (m_iErrorCode != 0)
+                    throw new Exception("Stored Procedure 'pr_dokumenttyp_SelectOne' reported the ErrorCode: " + m_iErrorCode);
 
                 if (dstResultTable.Rows.Count > 0)
                 {
-                    m_iDokumenttypnr = (SqlInt32)(int)dstResultTable.Rows[0]["dokumenttypnr"];
-                    m_sBezeichnung = dstResultTable.Rows[0]["bezeichnung"] == System.DBNull.Value ? SqlString.Null : (SqlString)(string)dstResultTable.Rows[0]["bezeichnung"];
-                    m_bZu_retournieren = dstResultTable.Rows[0]["zu_retournieren"] == System.DBNull.Value ? SqlBoolean.Null : (SqlBoolean)((bool)dstResultTable.Rows[0]["zu_retournieren"]);
-                    m_iAufbewahrungsfrist_elektronisch = dstResultTable.Rows[0]["aufbewahrungsfrist_elektronisch"] == System.DBNull.Value ? SqlInt32.Null : (SqlInt32)(int)dstResultTable.Rows[0]["aufbewahrungsfrist_elektronisch"];
-                    m_iAufbewahrungsfrist_physisch = dstResultTable.Rows[0]["aufbewahrungsfrist_physisch"] == System.DBNull.Value ? SqlInt32.Null : (SqlInt32)(int)dstResultTable.Rows[0]["aufbewahrungsfrist_physisch"];
-                    m_iTage_mutation = dstResultTable.Rows[0]["tage_mutation"] == System.DBNull.Value ? SqlInt32.Null : (SqlInt32)(int)dstResultTable.Rows[0]["tage_mutation"];
-                    m_iDbearbeitungszeit = dstResultTable.Rows[0]["dbearbeitungszeit"] == System.DBNull.Value ? SqlInt32.Null : (SqlInt32)(int)dstResultTable.Rows[0]["dbearbeitungszeit"];
-                    m_iAnzahl_tage = dstResultTable.Rows[0]["anzahl_tage"] == System.DBNull.Value ? SqlInt32.Null : (SqlInt32)(int)dstResultTable.Rows[0]["anzahl_tage"];
+                    m_iDokumenttypnr = (int)dstResultTable.Rows[0]["dokumenttypnr"];
+                    m_sBezeichnung = dstResultTable.Rows[0]["bezeichnung"] == System.DBNull.Value ? SqlString.Null : (string)dstResultTable.Rows[0]["bezeichnung"];
+                    m_bZu_retournieren = dstResultTable.Rows[0]["zu_retournieren"] == System.DBNull.Value ? SqlBoolean.Null : (bool)dstResultTable.Rows[0]["zu_retournieren"];
+                    m_iAufbewahrungsfrist_elektronisch = dstResultTable.Rows[0]["aufbewahrungsfrist_elektronisch"] == System.DBNull.Value ? SqlInt32.Null : (int)dstResultTable.Rows[0]["aufbewahrungsfrist_elektronisch"];
+                    m_iAufbewahrungsfrist_physisch = dstResultTable.Rows[0]["aufbewahrungsfrist_physisch"] == System.DBNull.Value ? SqlInt32.Null : (int)dstResultTable.Rows[0]["aufbewahrungsfrist_physisch"];
+                    m_iTage_mutation = dstResultTable.Rows[0]["tage_mutation"] == System.DBNull.Value ? SqlInt32.Null : (int)dstResultTable.Rows[0]["tage_mutation"];
+                    m_iDbearbeitungszeit = dstResultTable.Rows[0]["dbearbeitungszeit"] == System.DBNull.Value ? SqlInt32.Null : (int)dstResultTable.Rows[0]["dbearbeitungszeit"];
+                    m_iAnzahl_tage = dstResultTable.Rows[0]["anzahl_tage"] == System.DBNull.Value ? SqlInt32.Null : (int)dstResultTable.Rows[0]["anzahl_tage"];
                 }
 
                 return dstResultTable;

@@ -58,9 +58,9 @@ namespace edoka_dms
                 }
                 m_iRowsAffected = stmt.ExecuteNonQuery();
 
-                m_iKeynr = (SqlInt32)(int)stmt.Parameters["@ikeynr"].Value;
+                m_iKeynr = (int)stmt.Parameters["@ikeynr"].Value;
 
-                m_iErrorCode = (SqlInt32)(int)stmt.Parameters["@iErrorCode"].Value;
+                m_iErrorCode = (int)stmt.Parameters["@iErrorCode"].Value;
                 if (m_iErrorCode != 0) throw new Exception("Stored Procedure 'pr_key_tabelle_Insert' reported the ErrorCode: " + m_iErrorCode);
 
                 return true;
@@ -111,7 +111,7 @@ namespace edoka_dms
                 }
                 m_iRowsAffected = stmt.ExecuteNonQuery();
 
-                m_iErrorCode = (SqlInt32)(int)stmt.Parameters["@iErrorCode"].Value;
+                m_iErrorCode = (int)stmt.Parameters["@iErrorCode"].Value;
                 if (m_iErrorCode != 0) throw new Exception("Stored Procedure 'pr_key_tabelle_Update' reported the ErrorCode: " + m_iErrorCode);
 
                 return true;
@@ -155,7 +155,7 @@ namespace edoka_dms
                 }
                 m_iRowsAffected = stmt.ExecuteNonQuery();
 
-                m_iErrorCode = (SqlInt32)(int)stmt.Parameters["@iErrorCode"].Value;
+                m_iErrorCode = (int)stmt.Parameters["@iErrorCode"].Value;
                 if (m_iErrorCode != 0) throw new Exception("Stored Procedure 'pr_key_tabelle_Delete' reported the ErrorCode: " + m_iErrorCode);
 
                 return true;
@@ -202,24 +202,24 @@ namespace edoka_dms
                 }
                 odat.Fill(dtbl);
 
-                m_iErrorCode = (SqlInt32)(int)stmt.Parameters["@iErrorCode"].Value;
+                m_iErrorCode = (int)stmt.Parameters["@iErrorCode"].Value;
                 if (m_iErrorCode != 0) throw new Exception("Stored Procedure 'pr_key_tabelle_SelectOne' reported the ErrorCode: " + m_iErrorCode);
 
                 if (dtbl.Rows.Count > 0)
                 {
-                    m_iKeynr = (SqlInt32)(int)dtbl.Rows[0]["keynr"];
-                    m_sBeschreibung = (SqlString)(string)dtbl.Rows[0]["beschreibung"];
-                    m_iKey_wert = (SqlInt32)(int)dtbl.Rows[0]["key_wert"];
+                    m_iKeynr = (int)dtbl.Rows[0]["keynr"];
+                    m_sBeschreibung = (string)dtbl.Rows[0]["beschreibung"];
+                    m_iKey_wert = (int)dtbl.Rows[0]["key_wert"];
                     m_iMandantnr = (dtbl.Rows[0]["mandantnr"] != DBNull.Value) ?
-                        (SqlInt32)(int)dtbl.Rows[0]["mandantnr"] : SqlInt32.Null;
+                        (int)dtbl.Rows[0]["mandantnr"] : SqlInt32.Null;
                     m_bAktiv = (dtbl.Rows[0]["aktiv"] != DBNull.Value) ?
-                        (SqlBoolean)(bool)dtbl.Rows[0]["aktiv"] : SqlBoolean.Null;
+                        (bool)dtbl.Rows[0]["aktiv"] : SqlBoolean.Null;
                     m_daErstellt_am = (dtbl.Rows[0]["erstellt_am"] != DBNull.Value) ?
-                        (SqlDateTime)(DateTime)dtbl.Rows[0]["erstellt_am"] : SqlDateTime.Null;
+                        (DateTime)dtbl.Rows[0]["erstellt_am"] : SqlDateTime.Null;
                     m_daMutiert_am = (dtbl.Rows[0]["mutiert_am"] != DBNull.Value) ?
-                        (SqlDateTime)(DateTime)dtbl.Rows[0]["mutiert_am"] : SqlDateTime.Null;
+                        (DateTime)dtbl.Rows[0]["mutiert_am"] : SqlDateTime.Null;
                     m_iMutierer = (dtbl.Rows[0]["mutierer"] != DBNull.Value) ?
-                        (SqlInt32)(int)dtbl.Rows[0]["mutierer"] : SqlInt32.Null;
+                        (int)dtbl.Rows[0]["mutierer"] : SqlInt32.Null;
                 }
 
                 return dtbl;
@@ -266,7 +266,7 @@ namespace edoka_dms
                 }
                 odat.Fill(dtbl);
 
-                m_iErrorCode = (SqlInt32)(int)stmt.Parameters["@iErrorCode"].Value;
+                m_iErrorCode = (int)stmt.Parameters["@iErrorCode"].Value;
                 if (m_iErrorCode != 0) throw new Exception("Stored Procedure 'pr_key_tabelle_SelectAll' reported the ErrorCode: " + m_iErrorCode);
 
                 return dtbl;

@@ -55,73 +55,73 @@ namespace edoka_dms
 			{
 				// input parameters
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@imitarbeiternr", SqlDbType.Int, 4,ParameterDirection.Input, false, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iMitarbeiternr));
+				oSqlCommand.Parameters.Add(new SqlParameter("@imitarbeiternr", SqlDbType.Int, 4,ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, m_iMitarbeiternr));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@svorname", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sVorname));
+				oSqlCommand.Parameters.Add(new SqlParameter("@svorname", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sVorname));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@sname", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sName));
+				oSqlCommand.Parameters.Add(new SqlParameter("@sname", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sName));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@skurzzeichen", SqlDbType.VarChar, 10,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sKurzzeichen));
+				oSqlCommand.Parameters.Add(new SqlParameter("@skurzzeichen", SqlDbType.VarChar, 10,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sKurzzeichen));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@sanrede", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sAnrede));
+				oSqlCommand.Parameters.Add(new SqlParameter("@sanrede", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sAnrede));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@stgnummer", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sTgnummer));
+				oSqlCommand.Parameters.Add(new SqlParameter("@stgnummer", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sTgnummer));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@semail", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sEmail));
+				oSqlCommand.Parameters.Add(new SqlParameter("@semail", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sEmail));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@sfax", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sFax));
+				oSqlCommand.Parameters.Add(new SqlParameter("@sfax", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sFax));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@stelefon", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sTelefon));
+				oSqlCommand.Parameters.Add(new SqlParameter("@stelefon", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sTelefon));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@sunterschrift_text", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sUnterschrift_text));
+				oSqlCommand.Parameters.Add(new SqlParameter("@sunterschrift_text", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sUnterschrift_text));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@ifunktionnr", SqlDbType.Int, 4,ParameterDirection.Input, true, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iFunktionnr));
+				oSqlCommand.Parameters.Add(new SqlParameter("@ifunktionnr", SqlDbType.Int, 4,ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iFunktionnr));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@isprache", SqlDbType.Int, 4,ParameterDirection.Input, true, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iSprache));
+				oSqlCommand.Parameters.Add(new SqlParameter("@isprache", SqlDbType.Int, 4,ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iSprache));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@ifuermandant", SqlDbType.Int, 4,ParameterDirection.Input, false, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iFuermandant));
+				oSqlCommand.Parameters.Add(new SqlParameter("@ifuermandant", SqlDbType.Int, 4,ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, m_iFuermandant));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@bshowtip", SqlDbType.Bit, 1,ParameterDirection.Input, false, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bShowtip));
+				oSqlCommand.Parameters.Add(new SqlParameter("@bshowtip", SqlDbType.Bit, 1,ParameterDirection.Input, false, 0, 0, "", DataRowVersion.Proposed, m_bShowtip));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@ipartnernr", SqlDbType.Int, 4,ParameterDirection.Input, false, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iPartnernr));
+				oSqlCommand.Parameters.Add(new SqlParameter("@ipartnernr", SqlDbType.Int, 4,ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, m_iPartnernr));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@imandantnr", SqlDbType.Int, 4,ParameterDirection.Input, true, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iMandantnr));
+				oSqlCommand.Parameters.Add(new SqlParameter("@imandantnr", SqlDbType.Int, 4,ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iMandantnr));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@baktiv", SqlDbType.Bit, 1,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bAktiv));
+				oSqlCommand.Parameters.Add(new SqlParameter("@baktiv", SqlDbType.Bit, 1,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bAktiv));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@daerstellt_am", SqlDbType.DateTime, 8,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_daErstellt_am));
+				oSqlCommand.Parameters.Add(new SqlParameter("@daerstellt_am", SqlDbType.DateTime, 8,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_daErstellt_am));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@damutiert_am", SqlDbType.DateTime, 8,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_daMutiert_am));
+				oSqlCommand.Parameters.Add(new SqlParameter("@damutiert_am", SqlDbType.DateTime, 8,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_daMutiert_am));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@imutierer", SqlDbType.Int, 4,ParameterDirection.Input, true, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iMutierer));
+				oSqlCommand.Parameters.Add(new SqlParameter("@imutierer", SqlDbType.Int, 4,ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iMutierer));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@bMailempfang", SqlDbType.Bit, 1,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bMailempfang));
+				oSqlCommand.Parameters.Add(new SqlParameter("@bMailempfang", SqlDbType.Bit, 1,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bMailempfang));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@bEdokaMesasge", SqlDbType.Bit, 1,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bEdokaMesasge));
+				oSqlCommand.Parameters.Add(new SqlParameter("@bEdokaMesasge", SqlDbType.Bit, 1,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bEdokaMesasge));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@sfunktion", SqlDbType.VarChar, 255,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sFunktion));
+				oSqlCommand.Parameters.Add(new SqlParameter("@sfunktion", SqlDbType.VarChar, 255,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sFunktion));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@bMailDirektVersenden", SqlDbType.Bit, 1,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bMailDirektVersenden));
+				oSqlCommand.Parameters.Add(new SqlParameter("@bMailDirektVersenden", SqlDbType.Bit, 1,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bMailDirektVersenden));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@sRang", SqlDbType.VarChar, 255,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sRang));
+				oSqlCommand.Parameters.Add(new SqlParameter("@sRang", SqlDbType.VarChar, 255,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sRang));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@bMailDokumentrueckgang", SqlDbType.Bit, 1,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bMailDokumentrueckgang));
+				oSqlCommand.Parameters.Add(new SqlParameter("@bMailDokumentrueckgang", SqlDbType.Bit, 1,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bMailDokumentrueckgang));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@iklassifizierung", SqlDbType.Int, 4,ParameterDirection.Input, true, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iKlassifizierung));
+				oSqlCommand.Parameters.Add(new SqlParameter("@iklassifizierung", SqlDbType.Int, 4,ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iKlassifizierung));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@bedoka_mail", SqlDbType.Bit, 1,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bEdoka_mail));
+				oSqlCommand.Parameters.Add(new SqlParameter("@bedoka_mail", SqlDbType.Bit, 1,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bEdoka_mail));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@bjournalisierung", SqlDbType.Bit, 1,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bJournalisierung));
+				oSqlCommand.Parameters.Add(new SqlParameter("@bjournalisierung", SqlDbType.Bit, 1,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bJournalisierung));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@bGebMeldung", SqlDbType.Bit, 1,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bGebMeldung));
+				oSqlCommand.Parameters.Add(new SqlParameter("@bGebMeldung", SqlDbType.Bit, 1,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bGebMeldung));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@sMail_1", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sMail_1));
+				oSqlCommand.Parameters.Add(new SqlParameter("@sMail_1", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sMail_1));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@davalidto", SqlDbType.DateTime, 8,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_daValidto));
+				oSqlCommand.Parameters.Add(new SqlParameter("@davalidto", SqlDbType.DateTime, 8,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_daValidto));
 
 
 				// output parameter
-				oSqlCommand.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4,ParameterDirection.Output, true, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iErrorCode));
+				oSqlCommand.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4,ParameterDirection.Output, true, 10, 0, "", DataRowVersion.Proposed, m_iErrorCode));
 
 				
 				// open connection to sql-server
@@ -173,73 +173,73 @@ namespace edoka_dms
 			{
 				// input parameters
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@imitarbeiternr", SqlDbType.Int, 4,ParameterDirection.Input, false, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iMitarbeiternr));
+				oSqlCommand.Parameters.Add(new SqlParameter("@imitarbeiternr", SqlDbType.Int, 4,ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, m_iMitarbeiternr));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@svorname", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sVorname));
+				oSqlCommand.Parameters.Add(new SqlParameter("@svorname", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sVorname));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@sname", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sName));
+				oSqlCommand.Parameters.Add(new SqlParameter("@sname", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sName));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@skurzzeichen", SqlDbType.VarChar, 10,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sKurzzeichen));
+				oSqlCommand.Parameters.Add(new SqlParameter("@skurzzeichen", SqlDbType.VarChar, 10,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sKurzzeichen));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@sanrede", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sAnrede));
+				oSqlCommand.Parameters.Add(new SqlParameter("@sanrede", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sAnrede));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@stgnummer", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sTgnummer));
+				oSqlCommand.Parameters.Add(new SqlParameter("@stgnummer", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sTgnummer));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@semail", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sEmail));
+				oSqlCommand.Parameters.Add(new SqlParameter("@semail", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sEmail));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@sfax", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sFax));
+				oSqlCommand.Parameters.Add(new SqlParameter("@sfax", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sFax));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@stelefon", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sTelefon));
+				oSqlCommand.Parameters.Add(new SqlParameter("@stelefon", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sTelefon));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@sunterschrift_text", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sUnterschrift_text));
+				oSqlCommand.Parameters.Add(new SqlParameter("@sunterschrift_text", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sUnterschrift_text));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@ifunktionnr", SqlDbType.Int, 4,ParameterDirection.Input, true, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iFunktionnr));
+				oSqlCommand.Parameters.Add(new SqlParameter("@ifunktionnr", SqlDbType.Int, 4,ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iFunktionnr));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@isprache", SqlDbType.Int, 4,ParameterDirection.Input, true, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iSprache));
+				oSqlCommand.Parameters.Add(new SqlParameter("@isprache", SqlDbType.Int, 4,ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iSprache));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@ifuermandant", SqlDbType.Int, 4,ParameterDirection.Input, false, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iFuermandant));
+				oSqlCommand.Parameters.Add(new SqlParameter("@ifuermandant", SqlDbType.Int, 4,ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, m_iFuermandant));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@bshowtip", SqlDbType.Bit, 1,ParameterDirection.Input, false, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bShowtip));
+				oSqlCommand.Parameters.Add(new SqlParameter("@bshowtip", SqlDbType.Bit, 1,ParameterDirection.Input, false, 0, 0, "", DataRowVersion.Proposed, m_bShowtip));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@ipartnernr", SqlDbType.Int, 4,ParameterDirection.Input, false, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iPartnernr));
+				oSqlCommand.Parameters.Add(new SqlParameter("@ipartnernr", SqlDbType.Int, 4,ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, m_iPartnernr));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@imandantnr", SqlDbType.Int, 4,ParameterDirection.Input, true, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iMandantnr));
+				oSqlCommand.Parameters.Add(new SqlParameter("@imandantnr", SqlDbType.Int, 4,ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iMandantnr));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@baktiv", SqlDbType.Bit, 1,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bAktiv));
+				oSqlCommand.Parameters.Add(new SqlParameter("@baktiv", SqlDbType.Bit, 1,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bAktiv));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@daerstellt_am", SqlDbType.DateTime, 8,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_daErstellt_am));
+				oSqlCommand.Parameters.Add(new SqlParameter("@daerstellt_am", SqlDbType.DateTime, 8,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_daErstellt_am));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@damutiert_am", SqlDbType.DateTime, 8,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_daMutiert_am));
+				oSqlCommand.Parameters.Add(new SqlParameter("@damutiert_am", SqlDbType.DateTime, 8,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_daMutiert_am));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@imutierer", SqlDbType.Int, 4,ParameterDirection.Input, true, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iMutierer));
+				oSqlCommand.Parameters.Add(new SqlParameter("@imutierer", SqlDbType.Int, 4,ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iMutierer));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@bMailempfang", SqlDbType.Bit, 1,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bMailempfang));
+				oSqlCommand.Parameters.Add(new SqlParameter("@bMailempfang", SqlDbType.Bit, 1,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bMailempfang));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@bEdokaMesasge", SqlDbType.Bit, 1,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bEdokaMesasge));
+				oSqlCommand.Parameters.Add(new SqlParameter("@bEdokaMesasge", SqlDbType.Bit, 1,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bEdokaMesasge));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@sfunktion", SqlDbType.VarChar, 255,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sFunktion));
+				oSqlCommand.Parameters.Add(new SqlParameter("@sfunktion", SqlDbType.VarChar, 255,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sFunktion));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@bMailDirektVersenden", SqlDbType.Bit, 1,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bMailDirektVersenden));
+				oSqlCommand.Parameters.Add(new SqlParameter("@bMailDirektVersenden", SqlDbType.Bit, 1,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bMailDirektVersenden));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@sRang", SqlDbType.VarChar, 255,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sRang));
+				oSqlCommand.Parameters.Add(new SqlParameter("@sRang", SqlDbType.VarChar, 255,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sRang));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@bMailDokumentrueckgang", SqlDbType.Bit, 1,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bMailDokumentrueckgang));
+				oSqlCommand.Parameters.Add(new SqlParameter("@bMailDokumentrueckgang", SqlDbType.Bit, 1,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bMailDokumentrueckgang));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@iklassifizierung", SqlDbType.Int, 4,ParameterDirection.Input, true, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iKlassifizierung));
+				oSqlCommand.Parameters.Add(new SqlParameter("@iklassifizierung", SqlDbType.Int, 4,ParameterDirection.Input, true, 10, 0, "", DataRowVersion.Proposed, m_iKlassifizierung));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@bedoka_mail", SqlDbType.Bit, 1,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bEdoka_mail));
+				oSqlCommand.Parameters.Add(new SqlParameter("@bedoka_mail", SqlDbType.Bit, 1,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bEdoka_mail));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@bjournalisierung", SqlDbType.Bit, 1,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bJournalisierung));
+				oSqlCommand.Parameters.Add(new SqlParameter("@bjournalisierung", SqlDbType.Bit, 1,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bJournalisierung));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@bGebMeldung", SqlDbType.Bit, 1,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_bGebMeldung));
+				oSqlCommand.Parameters.Add(new SqlParameter("@bGebMeldung", SqlDbType.Bit, 1,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_bGebMeldung));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@sMail_1", SqlDbType.VarChar, 50,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_sMail_1));
+				oSqlCommand.Parameters.Add(new SqlParameter("@sMail_1", SqlDbType.VarChar, 50,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_sMail_1));
 
-				oSqlCommand.Parameters.Add(new SqlParameter("@davalidto", SqlDbType.DateTime, 8,ParameterDirection.Input, true, (System.Byte)(0), (System.Byte)(0), "", DataRowVersion.Proposed, m_daValidto));
+				oSqlCommand.Parameters.Add(new SqlParameter("@davalidto", SqlDbType.DateTime, 8,ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Proposed, m_daValidto));
 
 
 				// output parameter
-				oSqlCommand.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4,ParameterDirection.Output, true, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iErrorCode));
+				oSqlCommand.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4,ParameterDirection.Output, true, 10, 0, "", DataRowVersion.Proposed, m_iErrorCode));
 
 				
 				// open connection to sql-server
@@ -289,10 +289,10 @@ namespace edoka_dms
 			try 
 			{
 				// input parameters
-				oSqlCommand.Parameters.Add(new SqlParameter("@imitarbeiternr", SqlDbType.Int, 4,ParameterDirection.Input, false, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iMitarbeiternr));
+				oSqlCommand.Parameters.Add(new SqlParameter("@imitarbeiternr", SqlDbType.Int, 4,ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, m_iMitarbeiternr));
 
 				// output parameter
-				oSqlCommand.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4,ParameterDirection.Output, true, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iErrorCode));
+				oSqlCommand.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4,ParameterDirection.Output, true, 10, 0, "", DataRowVersion.Proposed, m_iErrorCode));
 
 				
 				// open connection to sql-server
@@ -345,10 +345,10 @@ namespace edoka_dms
 			try 
 			{
 				// input parameters
-				oSqlCommand.Parameters.Add(new SqlParameter("@imitarbeiternr", SqlDbType.Int, 4,ParameterDirection.Input, false, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iMitarbeiternr));
+				oSqlCommand.Parameters.Add(new SqlParameter("@imitarbeiternr", SqlDbType.Int, 4,ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Proposed, m_iMitarbeiternr));
 
 				// output parameter
-				oSqlCommand.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4,ParameterDirection.Output, true, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iErrorCode));
+				oSqlCommand.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4,ParameterDirection.Output, true, 10, 0, "", DataRowVersion.Proposed, m_iErrorCode));
 
 
 				// open connection to sql-server
@@ -376,37 +376,37 @@ namespace edoka_dms
 				if(oDataTable.Rows.Count > 0) 
 				{		
 					m_iMitarbeiternr = (System.Int32)(oDataTable.Rows[0]["mitarbeiternr"]);
-					m_sVorname      = (oDataTable.Rows[0]["vorname"] != System.DBNull.Value ? (SqlString)(System.String)(oDataTable.Rows[0]["vorname"]) : SqlString.Null);
-					m_sName      = (oDataTable.Rows[0]["name"] != System.DBNull.Value ? (SqlString)(System.String)(oDataTable.Rows[0]["name"]) : SqlString.Null);
-					m_sKurzzeichen      = (oDataTable.Rows[0]["kurzzeichen"] != System.DBNull.Value ? (SqlString)(System.String)(oDataTable.Rows[0]["kurzzeichen"]) : SqlString.Null);
-					m_sAnrede      = (oDataTable.Rows[0]["anrede"] != System.DBNull.Value ? (SqlString)(System.String)(oDataTable.Rows[0]["anrede"]) : SqlString.Null);
-					m_sTgnummer      = (oDataTable.Rows[0]["tgnummer"] != System.DBNull.Value ? (SqlString)(System.String)(oDataTable.Rows[0]["tgnummer"]) : SqlString.Null);
-					m_sEmail      = (oDataTable.Rows[0]["email"] != System.DBNull.Value ? (SqlString)(System.String)(oDataTable.Rows[0]["email"]) : SqlString.Null);
-					m_sFax      = (oDataTable.Rows[0]["fax"] != System.DBNull.Value ? (SqlString)(System.String)(oDataTable.Rows[0]["fax"]) : SqlString.Null);
-					m_sTelefon      = (oDataTable.Rows[0]["telefon"] != System.DBNull.Value ? (SqlString)(System.String)(oDataTable.Rows[0]["telefon"]) : SqlString.Null);
-					m_sUnterschrift_text      = (oDataTable.Rows[0]["unterschrift_text"] != System.DBNull.Value ? (SqlString)(System.String)(oDataTable.Rows[0]["unterschrift_text"]) : SqlString.Null);
-					m_iFunktionnr      = (oDataTable.Rows[0]["funktionnr"] != System.DBNull.Value ? (SqlInt32)(System.Int32)(oDataTable.Rows[0]["funktionnr"]) : SqlInt32.Null);
-					m_iSprache      = (oDataTable.Rows[0]["sprache"] != System.DBNull.Value ? (SqlInt32)(System.Int32)(oDataTable.Rows[0]["sprache"]) : SqlInt32.Null);
+					m_sVorname      = (oDataTable.Rows[0]["vorname"] != System.DBNull.Value ? (System.String)(oDataTable.Rows[0]["vorname"]) : SqlString.Null);
+					m_sName      = (oDataTable.Rows[0]["name"] != System.DBNull.Value ? (System.String)(oDataTable.Rows[0]["name"]) : SqlString.Null);
+					m_sKurzzeichen      = (oDataTable.Rows[0]["kurzzeichen"] != System.DBNull.Value ? (System.String)(oDataTable.Rows[0]["kurzzeichen"]) : SqlString.Null);
+					m_sAnrede      = (oDataTable.Rows[0]["anrede"] != System.DBNull.Value ? (System.String)(oDataTable.Rows[0]["anrede"]) : SqlString.Null);
+					m_sTgnummer      = (oDataTable.Rows[0]["tgnummer"] != System.DBNull.Value ? (System.String)(oDataTable.Rows[0]["tgnummer"]) : SqlString.Null);
+					m_sEmail      = (oDataTable.Rows[0]["email"] != System.DBNull.Value ? (System.String)(oDataTable.Rows[0]["email"]) : SqlString.Null);
+					m_sFax      = (oDataTable.Rows[0]["fax"] != System.DBNull.Value ? (System.String)(oDataTable.Rows[0]["fax"]) : SqlString.Null);
+					m_sTelefon      = (oDataTable.Rows[0]["telefon"] != System.DBNull.Value ? (System.String)(oDataTable.Rows[0]["telefon"]) : SqlString.Null);
+					m_sUnterschrift_text      = (oDataTable.Rows[0]["unterschrift_text"] != System.DBNull.Value ? (System.String)(oDataTable.Rows[0]["unterschrift_text"]) : SqlString.Null);
+					m_iFunktionnr      = (oDataTable.Rows[0]["funktionnr"] != System.DBNull.Value ? (System.Int32)(oDataTable.Rows[0]["funktionnr"]) : SqlInt32.Null);
+					m_iSprache      = (oDataTable.Rows[0]["sprache"] != System.DBNull.Value ? (System.Int32)(oDataTable.Rows[0]["sprache"]) : SqlInt32.Null);
 					m_iFuermandant = (System.Int32)(oDataTable.Rows[0]["fuermandant"]);
 					m_bShowtip = (System.Boolean)(oDataTable.Rows[0]["showtip"]);
 					m_iPartnernr = (System.Int32)(oDataTable.Rows[0]["partnernr"]);
-					m_iMandantnr      = (oDataTable.Rows[0]["mandantnr"] != System.DBNull.Value ? (SqlInt32)(System.Int32)(oDataTable.Rows[0]["mandantnr"]) : SqlInt32.Null);
-					m_bAktiv      = (oDataTable.Rows[0]["aktiv"] != System.DBNull.Value ? (SqlBoolean)(System.Boolean)(oDataTable.Rows[0]["aktiv"]) : SqlBoolean.Null);
-					m_daErstellt_am      = (oDataTable.Rows[0]["erstellt_am"] != System.DBNull.Value ? (SqlDateTime)(System.DateTime)(oDataTable.Rows[0]["erstellt_am"]) : SqlDateTime.Null);
-					m_daMutiert_am      = (oDataTable.Rows[0]["mutiert_am"] != System.DBNull.Value ? (SqlDateTime)(System.DateTime)(oDataTable.Rows[0]["mutiert_am"]) : SqlDateTime.Null);
-					m_iMutierer      = (oDataTable.Rows[0]["mutierer"] != System.DBNull.Value ? (SqlInt32)(System.Int32)(oDataTable.Rows[0]["mutierer"]) : SqlInt32.Null);
-					m_bMailempfang      = (oDataTable.Rows[0]["Mailempfang"] != System.DBNull.Value ? (SqlBoolean)(System.Boolean)(oDataTable.Rows[0]["Mailempfang"]) : SqlBoolean.Null);
-					m_bEdokaMesasge      = (oDataTable.Rows[0]["EdokaMesasge"] != System.DBNull.Value ? (SqlBoolean)(System.Boolean)(oDataTable.Rows[0]["EdokaMesasge"]) : SqlBoolean.Null);
-					m_sFunktion      = (oDataTable.Rows[0]["funktion"] != System.DBNull.Value ? (SqlString)(System.String)(oDataTable.Rows[0]["funktion"]) : SqlString.Null);
-					m_bMailDirektVersenden      = (oDataTable.Rows[0]["MailDirektVersenden"] != System.DBNull.Value ? (SqlBoolean)(System.Boolean)(oDataTable.Rows[0]["MailDirektVersenden"]) : SqlBoolean.Null);
-					m_sRang      = (oDataTable.Rows[0]["Rang"] != System.DBNull.Value ? (SqlString)(System.String)(oDataTable.Rows[0]["Rang"]) : SqlString.Null);
-					m_bMailDokumentrueckgang      = (oDataTable.Rows[0]["MailDokumentrueckgang"] != System.DBNull.Value ? (SqlBoolean)(System.Boolean)(oDataTable.Rows[0]["MailDokumentrueckgang"]) : SqlBoolean.Null);
-					m_iKlassifizierung      = (oDataTable.Rows[0]["klassifizierung"] != System.DBNull.Value ? (SqlInt32)(System.Int32)(oDataTable.Rows[0]["klassifizierung"]) : SqlInt32.Null);
-					m_bEdoka_mail      = (oDataTable.Rows[0]["edoka_mail"] != System.DBNull.Value ? (SqlBoolean)(System.Boolean)(oDataTable.Rows[0]["edoka_mail"]) : SqlBoolean.Null);
-					m_bJournalisierung      = (oDataTable.Rows[0]["journalisierung"] != System.DBNull.Value ? (SqlBoolean)(System.Boolean)(oDataTable.Rows[0]["journalisierung"]) : SqlBoolean.Null);
-					m_bGebMeldung      = (oDataTable.Rows[0]["GebMeldung"] != System.DBNull.Value ? (SqlBoolean)(System.Boolean)(oDataTable.Rows[0]["GebMeldung"]) : SqlBoolean.Null);
-					m_sMail_1      = (oDataTable.Rows[0]["Mail_1"] != System.DBNull.Value ? (SqlString)(System.String)(oDataTable.Rows[0]["Mail_1"]) : SqlString.Null);
-					m_daValidto      = (oDataTable.Rows[0]["validto"] != System.DBNull.Value ? (SqlDateTime)(System.DateTime)(oDataTable.Rows[0]["validto"]) : SqlDateTime.Null);
+					m_iMandantnr      = (oDataTable.Rows[0]["mandantnr"] != System.DBNull.Value ? (System.Int32)(oDataTable.Rows[0]["mandantnr"]) : SqlInt32.Null);
+					m_bAktiv      = (oDataTable.Rows[0]["aktiv"] != System.DBNull.Value ? (System.Boolean)(oDataTable.Rows[0]["aktiv"]) : SqlBoolean.Null);
+					m_daErstellt_am      = (oDataTable.Rows[0]["erstellt_am"] != System.DBNull.Value ? (System.DateTime)(oDataTable.Rows[0]["erstellt_am"]) : SqlDateTime.Null);
+					m_daMutiert_am      = (oDataTable.Rows[0]["mutiert_am"] != System.DBNull.Value ? (System.DateTime)(oDataTable.Rows[0]["mutiert_am"]) : SqlDateTime.Null);
+					m_iMutierer      = (oDataTable.Rows[0]["mutierer"] != System.DBNull.Value ? (System.Int32)(oDataTable.Rows[0]["mutierer"]) : SqlInt32.Null);
+					m_bMailempfang      = (oDataTable.Rows[0]["Mailempfang"] != System.DBNull.Value ? (System.Boolean)(oDataTable.Rows[0]["Mailempfang"]) : SqlBoolean.Null);
+					m_bEdokaMesasge      = (oDataTable.Rows[0]["EdokaMesasge"] != System.DBNull.Value ? (System.Boolean)(oDataTable.Rows[0]["EdokaMesasge"]) : SqlBoolean.Null);
+					m_sFunktion      = (oDataTable.Rows[0]["funktion"] != System.DBNull.Value ? (System.String)(oDataTable.Rows[0]["funktion"]) : SqlString.Null);
+					m_bMailDirektVersenden      = (oDataTable.Rows[0]["MailDirektVersenden"] != System.DBNull.Value ? (System.Boolean)(oDataTable.Rows[0]["MailDirektVersenden"]) : SqlBoolean.Null);
+					m_sRang      = (oDataTable.Rows[0]["Rang"] != System.DBNull.Value ? (System.String)(oDataTable.Rows[0]["Rang"]) : SqlString.Null);
+					m_bMailDokumentrueckgang      = (oDataTable.Rows[0]["MailDokumentrueckgang"] != System.DBNull.Value ? (System.Boolean)(oDataTable.Rows[0]["MailDokumentrueckgang"]) : SqlBoolean.Null);
+					m_iKlassifizierung      = (oDataTable.Rows[0]["klassifizierung"] != System.DBNull.Value ? (System.Int32)(oDataTable.Rows[0]["klassifizierung"]) : SqlInt32.Null);
+					m_bEdoka_mail      = (oDataTable.Rows[0]["edoka_mail"] != System.DBNull.Value ? (System.Boolean)(oDataTable.Rows[0]["edoka_mail"]) : SqlBoolean.Null);
+					m_bJournalisierung      = (oDataTable.Rows[0]["journalisierung"] != System.DBNull.Value ? (System.Boolean)(oDataTable.Rows[0]["journalisierung"]) : SqlBoolean.Null);
+					m_bGebMeldung      = (oDataTable.Rows[0]["GebMeldung"] != System.DBNull.Value ? (System.Boolean)(oDataTable.Rows[0]["GebMeldung"]) : SqlBoolean.Null);
+					m_sMail_1      = (oDataTable.Rows[0]["Mail_1"] != System.DBNull.Value ? (System.String)(oDataTable.Rows[0]["Mail_1"]) : SqlString.Null);
+					m_daValidto      = (oDataTable.Rows[0]["validto"] != System.DBNull.Value ? (System.DateTime)(oDataTable.Rows[0]["validto"]) : SqlDateTime.Null);
 				}
 
 				return oDataTable;
@@ -440,7 +440,7 @@ namespace edoka_dms
 			try 
 			{
 				// output parameter
-				oSqlCommand.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4,ParameterDirection.Output, true, (System.Byte)(10), (System.Byte)(0), "", DataRowVersion.Proposed, m_iErrorCode));
+				oSqlCommand.Parameters.Add(new SqlParameter("@iErrorCode", SqlDbType.Int, 4,ParameterDirection.Output, true, 10, 0, "", DataRowVersion.Proposed, m_iErrorCode));
 
 
 				// open connection to sql-server

@@ -158,7 +158,7 @@ namespace edoka_dms
         
 				m_iRowsAffected = cmdInsert.ExecuteNonQuery();
         
-				m_iErrorCode = (SqlInt32)(Int32)cmdInsert.Parameters["@iErrorCode"].Value;
+				m_iErrorCode = (Int32)cmdInsert.Parameters["@iErrorCode"].Value;
         
 				if (m_iErrorCode != 0)
 					throw new Exception("Stored Procedure 'pr_Partner_Insert' reported the ErrorCode: " + m_iErrorCode.ToString());
@@ -260,7 +260,7 @@ namespace edoka_dms
         
 				m_iRowsAffected = cmdUpdate.ExecuteNonQuery();
         
-				m_iErrorCode = (SqlInt32)(Int32)cmdUpdate.Parameters["@iErrorCode"].Value;
+				m_iErrorCode = (Int32)cmdUpdate.Parameters["@iErrorCode"].Value;
         
 				if (m_iErrorCode != 0)
 					throw new Exception("Stored Procedure 'pr_Partner_Update' reported the ErrorCode: " + m_iErrorCode.ToString());
@@ -307,7 +307,7 @@ namespace edoka_dms
 
 				m_iRowsAffected = cmdDelete.ExecuteNonQuery();
         
-				m_iErrorCode = (SqlInt32)(Int32)cmdDelete.Parameters["@iErrorCode"].Value;
+				m_iErrorCode = (Int32)cmdDelete.Parameters["@iErrorCode"].Value;
         
 				if (m_iErrorCode != 0)
 					throw new Exception("Stored Procedure 'pr_Partner_Delete' reported the ErrorCode: " + m_iErrorCode.ToString());
@@ -357,69 +357,69 @@ namespace edoka_dms
 
 				sda.Fill(dtbl);
         
-				m_iErrorCode = (SqlInt32)(Int32)cmdSelect.Parameters["@iErrorCode"].Value;
+				m_iErrorCode = (Int32)cmdSelect.Parameters["@iErrorCode"].Value;
         
 				if (m_iErrorCode != 0)
 					throw new Exception("Stored Procedure 'pr_Partner_SelectOne' reported the ErrorCode: " + m_iErrorCode.ToString());
 
 				if (dtbl.Rows.Count > 0)
 				{
-					m_sIDMSG00 = (dtbl.Rows[0]["IDMSG00"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["IDMSG00"] : SqlString.Null;
-					m_sDMMSG00 = (dtbl.Rows[0]["DMMSG00"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["DMMSG00"] : SqlString.Null;
-					m_sZTMSG00 = (dtbl.Rows[0]["ZTMSG00"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["ZTMSG00"] : SqlString.Null;
-					m_sBEPGM00 = (dtbl.Rows[0]["BEPGM00"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["BEPGM00"] : SqlString.Null;
-					m_sCDBNK00 = (dtbl.Rows[0]["CDBNK00"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["CDBNK00"] : SqlString.Null;
+					m_sIDMSG00 = (dtbl.Rows[0]["IDMSG00"] != DBNull.Value) ? (String)dtbl.Rows[0]["IDMSG00"] : SqlString.Null;
+					m_sDMMSG00 = (dtbl.Rows[0]["DMMSG00"] != DBNull.Value) ? (String)dtbl.Rows[0]["DMMSG00"] : SqlString.Null;
+					m_sZTMSG00 = (dtbl.Rows[0]["ZTMSG00"] != DBNull.Value) ? (String)dtbl.Rows[0]["ZTMSG00"] : SqlString.Null;
+					m_sBEPGM00 = (dtbl.Rows[0]["BEPGM00"] != DBNull.Value) ? (String)dtbl.Rows[0]["BEPGM00"] : SqlString.Null;
+					m_sCDBNK00 = (dtbl.Rows[0]["CDBNK00"] != DBNull.Value) ? (String)dtbl.Rows[0]["CDBNK00"] : SqlString.Null;
 					m_iNRPAR00 = (Int32)dtbl.Rows[0]["NRPAR00"];
-					m_sBKPAR00 = (dtbl.Rows[0]["BKPAR00"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["BKPAR00"] : SqlString.Null;
-					m_iNRFOG012 = (dtbl.Rows[0]["NRFOG012"] != DBNull.Value) ? (SqlInt32)(Int32)dtbl.Rows[0]["NRFOG012"] : SqlInt32.Null;
-					m_sBEBAN012 = (dtbl.Rows[0]["BEBAN012"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["BEBAN012"] : SqlString.Null;
-					m_sNRFOG022 = (dtbl.Rows[0]["NRFOG022"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["NRFOG022"] : SqlString.Null;
-					m_sBEBAN022 = (dtbl.Rows[0]["BEBAN022"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["BEBAN022"] : SqlString.Null;
-					m_sTXADZ012 = (dtbl.Rows[0]["TXADZ012"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["TXADZ012"] : SqlString.Null;
-					m_sTXADZ022 = (dtbl.Rows[0]["TXADZ022"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["TXADZ022"] : SqlString.Null;
-					m_sTXADZ032 = (dtbl.Rows[0]["TXADZ032"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["TXADZ032"] : SqlString.Null;
-					m_sTXADZ042 = (dtbl.Rows[0]["TXADZ042"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["TXADZ042"] : SqlString.Null;
-					m_sTXADZ052 = (dtbl.Rows[0]["TXADZ052"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["TXADZ052"] : SqlString.Null;
-					m_sTXADZ062 = (dtbl.Rows[0]["TXADZ062"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["TXADZ062"] : SqlString.Null;
-					m_sTXADZ072 = (dtbl.Rows[0]["TXADZ072"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["TXADZ072"] : SqlString.Null;
-					m_sNRPARAD = (dtbl.Rows[0]["NRPARAD"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["NRPARAD"] : SqlString.Null;
-					m_sNRADR00 = (dtbl.Rows[0]["NRADR00"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["NRADR00"] : SqlString.Null;
-					m_sNRFOG011 = (dtbl.Rows[0]["NRFOG011"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["NRFOG011"] : SqlString.Null;
-					m_sBEBAN011 = (dtbl.Rows[0]["BEBAN011"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["BEBAN011"] : SqlString.Null;
-					m_sNRFOG21 = (dtbl.Rows[0]["NRFOG21"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["NRFOG21"] : SqlString.Null;
-					m_sBEBAN21 = (dtbl.Rows[0]["BEBAN21"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["BEBAN21"] : SqlString.Null;
-					m_sTXADZ011 = (dtbl.Rows[0]["TXADZ011"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["TXADZ011"] : SqlString.Null;
-					m_sTXADZ021 = (dtbl.Rows[0]["TXADZ021"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["TXADZ021"] : SqlString.Null;
-					m_sTXADZ031 = (dtbl.Rows[0]["TXADZ031"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["TXADZ031"] : SqlString.Null;
-					m_sTXADZ041 = (dtbl.Rows[0]["TXADZ041"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["TXADZ041"] : SqlString.Null;
-					m_sTXADZ051 = (dtbl.Rows[0]["TXADZ051"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["TXADZ051"] : SqlString.Null;
-					m_sTXADZ061 = (dtbl.Rows[0]["TXADZ061"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["TXADZ061"] : SqlString.Null;
-					m_sTXADZ071 = (dtbl.Rows[0]["TXADZ071"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["TXADZ071"] : SqlString.Null;
-					m_sCDBAL00 = (dtbl.Rows[0]["CDBAL00"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["CDBAL00"] : SqlString.Null;
-					m_sCDVIG00 = (dtbl.Rows[0]["CDVIG00"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["CDVIG00"] : SqlString.Null;
-					m_sSAVRS00 = (dtbl.Rows[0]["SAVRS00"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["SAVRS00"] : SqlString.Null;
-					m_sTSMUT00 = (dtbl.Rows[0]["TSMUT00"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["TSMUT00"] : SqlString.Null;
-					m_sVDMUTER = (dtbl.Rows[0]["VDMUTER"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["VDMUTER"] : SqlString.Null;
-					m_sTXRes00 = (dtbl.Rows[0]["TXRes00"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["TXRes00"] : SqlString.Null;
+					m_sBKPAR00 = (dtbl.Rows[0]["BKPAR00"] != DBNull.Value) ? (String)dtbl.Rows[0]["BKPAR00"] : SqlString.Null;
+					m_iNRFOG012 = (dtbl.Rows[0]["NRFOG012"] != DBNull.Value) ? (Int32)dtbl.Rows[0]["NRFOG012"] : SqlInt32.Null;
+					m_sBEBAN012 = (dtbl.Rows[0]["BEBAN012"] != DBNull.Value) ? (String)dtbl.Rows[0]["BEBAN012"] : SqlString.Null;
+					m_sNRFOG022 = (dtbl.Rows[0]["NRFOG022"] != DBNull.Value) ? (String)dtbl.Rows[0]["NRFOG022"] : SqlString.Null;
+					m_sBEBAN022 = (dtbl.Rows[0]["BEBAN022"] != DBNull.Value) ? (String)dtbl.Rows[0]["BEBAN022"] : SqlString.Null;
+					m_sTXADZ012 = (dtbl.Rows[0]["TXADZ012"] != DBNull.Value) ? (String)dtbl.Rows[0]["TXADZ012"] : SqlString.Null;
+					m_sTXADZ022 = (dtbl.Rows[0]["TXADZ022"] != DBNull.Value) ? (String)dtbl.Rows[0]["TXADZ022"] : SqlString.Null;
+					m_sTXADZ032 = (dtbl.Rows[0]["TXADZ032"] != DBNull.Value) ? (String)dtbl.Rows[0]["TXADZ032"] : SqlString.Null;
+					m_sTXADZ042 = (dtbl.Rows[0]["TXADZ042"] != DBNull.Value) ? (String)dtbl.Rows[0]["TXADZ042"] : SqlString.Null;
+					m_sTXADZ052 = (dtbl.Rows[0]["TXADZ052"] != DBNull.Value) ? (String)dtbl.Rows[0]["TXADZ052"] : SqlString.Null;
+					m_sTXADZ062 = (dtbl.Rows[0]["TXADZ062"] != DBNull.Value) ? (String)dtbl.Rows[0]["TXADZ062"] : SqlString.Null;
+					m_sTXADZ072 = (dtbl.Rows[0]["TXADZ072"] != DBNull.Value) ? (String)dtbl.Rows[0]["TXADZ072"] : SqlString.Null;
+					m_sNRPARAD = (dtbl.Rows[0]["NRPARAD"] != DBNull.Value) ? (String)dtbl.Rows[0]["NRPARAD"] : SqlString.Null;
+					m_sNRADR00 = (dtbl.Rows[0]["NRADR00"] != DBNull.Value) ? (String)dtbl.Rows[0]["NRADR00"] : SqlString.Null;
+					m_sNRFOG011 = (dtbl.Rows[0]["NRFOG011"] != DBNull.Value) ? (String)dtbl.Rows[0]["NRFOG011"] : SqlString.Null;
+					m_sBEBAN011 = (dtbl.Rows[0]["BEBAN011"] != DBNull.Value) ? (String)dtbl.Rows[0]["BEBAN011"] : SqlString.Null;
+					m_sNRFOG21 = (dtbl.Rows[0]["NRFOG21"] != DBNull.Value) ? (String)dtbl.Rows[0]["NRFOG21"] : SqlString.Null;
+					m_sBEBAN21 = (dtbl.Rows[0]["BEBAN21"] != DBNull.Value) ? (String)dtbl.Rows[0]["BEBAN21"] : SqlString.Null;
+					m_sTXADZ011 = (dtbl.Rows[0]["TXADZ011"] != DBNull.Value) ? (String)dtbl.Rows[0]["TXADZ011"] : SqlString.Null;
+					m_sTXADZ021 = (dtbl.Rows[0]["TXADZ021"] != DBNull.Value) ? (String)dtbl.Rows[0]["TXADZ021"] : SqlString.Null;
+					m_sTXADZ031 = (dtbl.Rows[0]["TXADZ031"] != DBNull.Value) ? (String)dtbl.Rows[0]["TXADZ031"] : SqlString.Null;
+					m_sTXADZ041 = (dtbl.Rows[0]["TXADZ041"] != DBNull.Value) ? (String)dtbl.Rows[0]["TXADZ041"] : SqlString.Null;
+					m_sTXADZ051 = (dtbl.Rows[0]["TXADZ051"] != DBNull.Value) ? (String)dtbl.Rows[0]["TXADZ051"] : SqlString.Null;
+					m_sTXADZ061 = (dtbl.Rows[0]["TXADZ061"] != DBNull.Value) ? (String)dtbl.Rows[0]["TXADZ061"] : SqlString.Null;
+					m_sTXADZ071 = (dtbl.Rows[0]["TXADZ071"] != DBNull.Value) ? (String)dtbl.Rows[0]["TXADZ071"] : SqlString.Null;
+					m_sCDBAL00 = (dtbl.Rows[0]["CDBAL00"] != DBNull.Value) ? (String)dtbl.Rows[0]["CDBAL00"] : SqlString.Null;
+					m_sCDVIG00 = (dtbl.Rows[0]["CDVIG00"] != DBNull.Value) ? (String)dtbl.Rows[0]["CDVIG00"] : SqlString.Null;
+					m_sSAVRS00 = (dtbl.Rows[0]["SAVRS00"] != DBNull.Value) ? (String)dtbl.Rows[0]["SAVRS00"] : SqlString.Null;
+					m_sTSMUT00 = (dtbl.Rows[0]["TSMUT00"] != DBNull.Value) ? (String)dtbl.Rows[0]["TSMUT00"] : SqlString.Null;
+					m_sVDMUTER = (dtbl.Rows[0]["VDMUTER"] != DBNull.Value) ? (String)dtbl.Rows[0]["VDMUTER"] : SqlString.Null;
+					m_sTXRes00 = (dtbl.Rows[0]["TXRes00"] != DBNull.Value) ? (String)dtbl.Rows[0]["TXRes00"] : SqlString.Null;
 					m_bSaldiert = (Boolean)dtbl.Rows[0]["Saldiert"];
-					m_iAZEPL00 = (dtbl.Rows[0]["AZEPL00"] != DBNull.Value) ? (SqlInt32)(Int32)dtbl.Rows[0]["AZEPL00"] : SqlInt32.Null;
+					m_iAZEPL00 = (dtbl.Rows[0]["AZEPL00"] != DBNull.Value) ? (Int32)dtbl.Rows[0]["AZEPL00"] : SqlInt32.Null;
 					m_bCDVSA00 = (Boolean)dtbl.Rows[0]["CDVSA00"];
-					m_daValidto = (dtbl.Rows[0]["validto"] != DBNull.Value) ? (SqlDateTime)(DateTime)dtbl.Rows[0]["validto"] : SqlDateTime.Null;
-					m_iNRDOM00 = (dtbl.Rows[0]["NRDOM00"] != DBNull.Value) ? (SqlInt32)(Int32)dtbl.Rows[0]["NRDOM00"] : SqlInt32.Null;
-					m_iNRNAT01 = (dtbl.Rows[0]["NRNAT01"] != DBNull.Value) ? (SqlInt32)(Int32)dtbl.Rows[0]["NRNAT01"] : SqlInt32.Null;
-					m_daGebGruendDat = (dtbl.Rows[0]["GebGruendDat"] != DBNull.Value) ? (SqlDateTime)(DateTime)dtbl.Rows[0]["GebGruendDat"] : SqlDateTime.Null;
-					m_sCDNOG01 = (dtbl.Rows[0]["CDNOG01"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["CDNOG01"] : SqlString.Null;
-					m_sCDPAW00 = (dtbl.Rows[0]["CDPAW00"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["CDPAW00"] : SqlString.Null;
-					m_iNRBEU01 = (dtbl.Rows[0]["NRBEU01"] != DBNull.Value) ? (SqlInt32)(Int32)dtbl.Rows[0]["NRBEU01"] : SqlInt32.Null;
-					m_iNRBEU02 = (dtbl.Rows[0]["NRBEU02"] != DBNull.Value) ? (SqlInt32)(Int32)dtbl.Rows[0]["NRBEU02"] : SqlInt32.Null;
-					m_sKurzname_Stamm = (dtbl.Rows[0]["Kurzname_Stamm"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["Kurzname_Stamm"] : SqlString.Null;
-					m_bIsPerson = (dtbl.Rows[0]["IsPerson"] != DBNull.Value) ? (SqlBoolean)(Boolean)dtbl.Rows[0]["IsPerson"] : SqlBoolean.Null;
-					m_bBoersenkotiert = (dtbl.Rows[0]["boersenkotiert"] != DBNull.Value) ? (SqlBoolean)(Boolean)dtbl.Rows[0]["boersenkotiert"] : SqlBoolean.Null;
-					m_iLegal_form_id = (dtbl.Rows[0]["legal_form_id"] != DBNull.Value) ? (SqlInt32)(Int32)dtbl.Rows[0]["legal_form_id"] : SqlInt32.Null;
-					m_iSector_id = (dtbl.Rows[0]["sector_id"] != DBNull.Value) ? (SqlInt32)(Int32)dtbl.Rows[0]["sector_id"] : SqlInt32.Null;
-					m_iRate_intl_id = (dtbl.Rows[0]["rate_intl_id"] != DBNull.Value) ? (SqlInt32)(Int32)dtbl.Rows[0]["rate_intl_id"] : SqlInt32.Null;
-					m_daRate_intl_date = (dtbl.Rows[0]["rate_intl_date"] != DBNull.Value) ? (SqlDateTime)(DateTime)dtbl.Rows[0]["rate_intl_date"] : SqlDateTime.Null;
-					m_sName_formated = (dtbl.Rows[0]["name_formated"] != DBNull.Value) ? (SqlString)(String)dtbl.Rows[0]["name_formated"] : SqlString.Null;
+					m_daValidto = (dtbl.Rows[0]["validto"] != DBNull.Value) ? (DateTime)dtbl.Rows[0]["validto"] : SqlDateTime.Null;
+					m_iNRDOM00 = (dtbl.Rows[0]["NRDOM00"] != DBNull.Value) ? (Int32)dtbl.Rows[0]["NRDOM00"] : SqlInt32.Null;
+					m_iNRNAT01 = (dtbl.Rows[0]["NRNAT01"] != DBNull.Value) ? (Int32)dtbl.Rows[0]["NRNAT01"] : SqlInt32.Null;
+					m_daGebGruendDat = (dtbl.Rows[0]["GebGruendDat"] != DBNull.Value) ? (DateTime)dtbl.Rows[0]["GebGruendDat"] : SqlDateTime.Null;
+					m_sCDNOG01 = (dtbl.Rows[0]["CDNOG01"] != DBNull.Value) ? (String)dtbl.Rows[0]["CDNOG01"] : SqlString.Null;
+					m_sCDPAW00 = (dtbl.Rows[0]["CDPAW00"] != DBNull.Value) ? (String)dtbl.Rows[0]["CDPAW00"] : SqlString.Null;
+					m_iNRBEU01 = (dtbl.Rows[0]["NRBEU01"] != DBNull.Value) ? (Int32)dtbl.Rows[0]["NRBEU01"] : SqlInt32.Null;
+					m_iNRBEU02 = (dtbl.Rows[0]["NRBEU02"] != DBNull.Value) ? (Int32)dtbl.Rows[0]["NRBEU02"] : SqlInt32.Null;
+					m_sKurzname_Stamm = (dtbl.Rows[0]["Kurzname_Stamm"] != DBNull.Value) ? (String)dtbl.Rows[0]["Kurzname_Stamm"] : SqlString.Null;
+					m_bIsPerson = (dtbl.Rows[0]["IsPerson"] != DBNull.Value) ? (Boolean)dtbl.Rows[0]["IsPerson"] : SqlBoolean.Null;
+					m_bBoersenkotiert = (dtbl.Rows[0]["boersenkotiert"] != DBNull.Value) ? (Boolean)dtbl.Rows[0]["boersenkotiert"] : SqlBoolean.Null;
+					m_iLegal_form_id = (dtbl.Rows[0]["legal_form_id"] != DBNull.Value) ? (Int32)dtbl.Rows[0]["legal_form_id"] : SqlInt32.Null;
+					m_iSector_id = (dtbl.Rows[0]["sector_id"] != DBNull.Value) ? (Int32)dtbl.Rows[0]["sector_id"] : SqlInt32.Null;
+					m_iRate_intl_id = (dtbl.Rows[0]["rate_intl_id"] != DBNull.Value) ? (Int32)dtbl.Rows[0]["rate_intl_id"] : SqlInt32.Null;
+					m_daRate_intl_date = (dtbl.Rows[0]["rate_intl_date"] != DBNull.Value) ? (DateTime)dtbl.Rows[0]["rate_intl_date"] : SqlDateTime.Null;
+					m_sName_formated = (dtbl.Rows[0]["name_formated"] != DBNull.Value) ? (String)dtbl.Rows[0]["name_formated"] : SqlString.Null;
 				}
 
 				return dtbl;
@@ -467,7 +467,7 @@ namespace edoka_dms
 
 				sda.Fill(dtbl);
         
-				m_iErrorCode = (SqlInt32)(Int32)cmdSelect.Parameters["@iErrorCode"].Value;
+				m_iErrorCode = (Int32)cmdSelect.Parameters["@iErrorCode"].Value;
         
 				if (m_iErrorCode != 0)
 					throw new Exception("Stored Procedure 'pr_Partner_SelectAll' reported the ErrorCode: " + m_iErrorCode.ToString());
