@@ -206,7 +206,7 @@ namespace edoka_dms
 				m_iRowsAffected = cmdInsert.ExecuteNonQuery();
 				m_iErrorCode = (int)cmdInsert.Parameters["@iErrorCode"].Value;
 
-				if (m_iErrorCode != 0)
+				if (m_iErrorCode != (int)LLBLError.AllOk)
 				{
 					throw new System.Exception("Stored Procedure 'pr_dokument_Insert' reported the ErrorCode: " + m_iErrorCode.ToString());
 				}
@@ -335,7 +335,7 @@ namespace edoka_dms
 				m_iRowsAffected = cmdUpdate.ExecuteNonQuery();
 				m_iErrorCode = (int)cmdUpdate.Parameters["@iErrorCode"].Value;
 
-				if (m_iErrorCode != 0)
+				if (m_iErrorCode != (int)LLBLError.AllOk)
 				{
 					throw new System.Exception("Stored Procedure 'pr_dokument_Update' reported the ErrorCode: " + m_iErrorCode.ToString());
 				}
@@ -387,7 +387,7 @@ namespace edoka_dms
 				m_iRowsAffected = cmdDelete.ExecuteNonQuery();
 				m_iErrorCode = (int)cmdDelete.Parameters["@iErrorCode"].Value;
 
-				if (m_iErrorCode != 0)
+				if (m_iErrorCode != (int)LLBLError.AllOk)
 				{
 					throw new System.Exception("Stored Procedure 'pr_dokument_Delete' reported the ErrorCode: " + m_iErrorCode.ToString());
 				}
@@ -440,7 +440,7 @@ namespace edoka_dms
 				adpAdapter.Fill(dtbResult);
 				m_iErrorCode = (int)cmdSelectOne.Parameters["@iErrorCode"].Value;
 
-				if (m_iErrorCode != 0)
+				if (m_iErrorCode != (int)LLBLError.AllOk)
 				{
 					throw new System.Exception("Stored Procedure 'pr_dokument_SelectOne' reported the ErrorCode: " + m_iErrorCode.ToString());
 				}
@@ -574,7 +574,7 @@ namespace edoka_dms
 				adpAdapter.Fill(dtbResult);
 				m_iErrorCode = (int)cmdSelectAll.Parameters["@iErrorCode"].Value;
 
-				if (m_iErrorCode != 0)
+				if (m_iErrorCode != (int)LLBLError.AllOk)
 				{
 					throw new System.Exception("Stored Procedure 'pr_dokument_SelectAll' reported the ErrorCode: " + m_iErrorCode.ToString());
 				}

@@ -76,7 +76,7 @@ namespace edoka_dms
                 
 				this.m_iDokument_statusnr = (int)cmdInsert.Parameters["@idokument_statusnr"].Value;
 				this.m_iErrorCode = (int)cmdInsert.Parameters["@iErrorCode"].Value;
-				if (this.m_iErrorCode != 0)
+				if (this.m_iErrorCode != (int)LLBLError.AllOk)
 					throw new Exception("Stored Procedure \'pr_dokument_status_Insert\' reported the ErrorCode: " + this.m_iErrorCode);
 			}
 			catch (Exception e)
@@ -141,7 +141,7 @@ namespace edoka_dms
 				this.m_iRowsAffected = cmdUpdate.ExecuteNonQuery();
                 
 				this.m_iErrorCode = (int)cmdUpdate.Parameters["@iErrorCode"].Value;
-				if (this.m_iErrorCode != 0)
+				if (this.m_iErrorCode != (int)LLBLError.AllOk)
 					throw new Exception("Stored Procedure \'pr_dokument_status_Update\' reported the ErrorCode: " + this.m_iErrorCode);
 			}
 			catch (Exception e)
@@ -193,7 +193,7 @@ namespace edoka_dms
 				this.m_iRowsAffected = cmdDelete.ExecuteNonQuery();
                 
 				this.m_iErrorCode = (int)cmdDelete.Parameters["@iErrorCode"].Value;
-				if (this.m_iErrorCode != 0)
+				if (this.m_iErrorCode != (int)LLBLError.AllOk)
 					throw new Exception("Stored Procedure \'pr_dokument_status_Delete\' reported the ErrorCode: " + this.m_iErrorCode);
 			}
 			catch (Exception e)
@@ -248,7 +248,7 @@ namespace edoka_dms
 				sda4Result.Fill(dt4Result);
                 
 				this.m_iErrorCode = (int)cmdSelect.Parameters["@iErrorCode"].Value;
-				if (this.m_iErrorCode != 0)
+				if (this.m_iErrorCode != (int)LLBLError.AllOk)
 					throw new Exception("Stored Procedure \'pr_dokument_status_SelectOne\' reported the ErrorCode: " + this.m_iErrorCode);
 
 				if (dt4Result.Rows.Count > 0)
@@ -318,7 +318,7 @@ namespace edoka_dms
 				sda4Result.Fill(dt4Result);
                 
 				this.m_iErrorCode = (int)cmdSelect.Parameters["@iErrorCode"].Value;
-				if (this.m_iErrorCode != 0)
+				if (this.m_iErrorCode != (int)LLBLError.AllOk)
 					throw new Exception("Stored Procedure \'pr_dokument_status_SelectAll\' reported the ErrorCode: " + this.m_iErrorCode);
 
 				return dt4Result;

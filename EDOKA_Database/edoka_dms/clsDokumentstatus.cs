@@ -192,7 +192,7 @@ namespace edoka_dms
 
                 m_iRowsAffected = scoInsert.ExecuteNonQuery();
                 m_iErrorCode = (int)scoInsert.Parameters["@iErrorCode"].Value;
-                if (m_iErrorCode != 0)
+                if (m_iErrorCode != (int)LLBLError.AllOk)
                     throw new Exception("Stored Procedure 'pr_dokumentstatus_Insert' reported the ErrorCode: " + m_iErrorCode);
 
                 return true;
@@ -267,7 +267,7 @@ namespace edoka_dms
 
                 m_iRowsAffected = scoUpdate.ExecuteNonQuery();
                 m_iErrorCode = (int)scoUpdate.Parameters["@iErrorCode"].Value;
-                if (m_iErrorCode != 0)
+                if (m_iErrorCode != (int)LLBLError.AllOk)
                     throw new Exception("Stored Procedure 'pr_dokumentstatus_Update' reported the ErrorCode: " + m_iErrorCode);
 
                 return true;
@@ -312,7 +312,7 @@ namespace edoka_dms
 
                 m_iRowsAffected = scoDelete.ExecuteNonQuery();
                 m_iErrorCode = (int)scoDelete.Parameters["@iErrorCode"].Value;
-                if (m_iErrorCode != 0)
+                if (m_iErrorCode != (int)LLBLError.AllOk)
                     throw new Exception("Stored Procedure 'pr_dokumentstatus_Delete' reported the ErrorCode: " + m_iErrorCode);
 
                 return true;
@@ -359,7 +359,7 @@ namespace edoka_dms
 
                 sdaSelectAdapter.Fill(dstResultTable);
                 m_iErrorCode = (int)scoSelect.Parameters["@iErrorCode"].Value;
-                if (m_iErrorCode != 0)
+                if (m_iErrorCode != (int)LLBLError.AllOk)
                     throw new Exception("Stored Procedure 'pr_dokumentstatus_SelectOne' reported the ErrorCode: " + m_iErrorCode);
 
                 if (dstResultTable.Rows.Count > 0)
@@ -425,7 +425,7 @@ namespace edoka_dms
 
                 sdaSelectAdapter.Fill(dstResultTable);
                 m_iErrorCode = (int)scoSelect.Parameters["@iErrorCode"].Value;
-                if (m_iErrorCode != 0)
+                if (m_iErrorCode != (int)LLBLError.AllOk)
                     throw new Exception("Stored Procedure 'pr_dokumentstatus_SelectAll' reported the ErrorCode: " + m_iErrorCode);
 
                 return dstResultTable;

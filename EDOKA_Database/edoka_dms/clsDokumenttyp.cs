@@ -54,7 +54,7 @@ namespace edoka_dms
 
                 sdaSelectAdapter.Fill(dstResultTable);
                 m_iErrorCode = (int)scoSelect.Parameters["@iErrorCode"].Value;
-                if (m_iErrorCode != 0)
+                if (m_iErrorCode != (int)LLBLError.AllOk)
                     throw new Exception("Stored Procedure 'pr_dokumenttyp_SelectOne' reported the ErrorCode: " + m_iErrorCode);
 
                 if (dstResultTable.Rows.Count > 0)

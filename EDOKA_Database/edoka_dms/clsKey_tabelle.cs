@@ -61,7 +61,7 @@ namespace edoka_dms
                 m_iKeynr = (int)stmt.Parameters["@ikeynr"].Value;
 
                 m_iErrorCode = (int)stmt.Parameters["@iErrorCode"].Value;
-                if (m_iErrorCode != 0) throw new Exception("Stored Procedure 'pr_key_tabelle_Insert' reported the ErrorCode: " + m_iErrorCode);
+                if (m_iErrorCode != (int)LLBLError.AllOk) throw new Exception("Stored Procedure 'pr_key_tabelle_Insert' reported the ErrorCode: " + m_iErrorCode);
 
                 return true;
             }
@@ -112,7 +112,7 @@ namespace edoka_dms
                 m_iRowsAffected = stmt.ExecuteNonQuery();
 
                 m_iErrorCode = (int)stmt.Parameters["@iErrorCode"].Value;
-                if (m_iErrorCode != 0) throw new Exception("Stored Procedure 'pr_key_tabelle_Update' reported the ErrorCode: " + m_iErrorCode);
+                if (m_iErrorCode != (int)LLBLError.AllOk) throw new Exception("Stored Procedure 'pr_key_tabelle_Update' reported the ErrorCode: " + m_iErrorCode);
 
                 return true;
             }
@@ -156,7 +156,7 @@ namespace edoka_dms
                 m_iRowsAffected = stmt.ExecuteNonQuery();
 
                 m_iErrorCode = (int)stmt.Parameters["@iErrorCode"].Value;
-                if (m_iErrorCode != 0) throw new Exception("Stored Procedure 'pr_key_tabelle_Delete' reported the ErrorCode: " + m_iErrorCode);
+                if (m_iErrorCode != (int)LLBLError.AllOk) throw new Exception("Stored Procedure 'pr_key_tabelle_Delete' reported the ErrorCode: " + m_iErrorCode);
 
                 return true;
             }
@@ -203,7 +203,7 @@ namespace edoka_dms
                 odat.Fill(dtbl);
 
                 m_iErrorCode = (int)stmt.Parameters["@iErrorCode"].Value;
-                if (m_iErrorCode != 0) throw new Exception("Stored Procedure 'pr_key_tabelle_SelectOne' reported the ErrorCode: " + m_iErrorCode);
+                if (m_iErrorCode != (int)LLBLError.AllOk) throw new Exception("Stored Procedure 'pr_key_tabelle_SelectOne' reported the ErrorCode: " + m_iErrorCode);
 
                 if (dtbl.Rows.Count > 0)
                 {
@@ -267,7 +267,7 @@ namespace edoka_dms
                 odat.Fill(dtbl);
 
                 m_iErrorCode = (int)stmt.Parameters["@iErrorCode"].Value;
-                if (m_iErrorCode != 0) throw new Exception("Stored Procedure 'pr_key_tabelle_SelectAll' reported the ErrorCode: " + m_iErrorCode);
+                if (m_iErrorCode != (int)LLBLError.AllOk) throw new Exception("Stored Procedure 'pr_key_tabelle_SelectAll' reported the ErrorCode: " + m_iErrorCode);
 
                 return dtbl;
             }

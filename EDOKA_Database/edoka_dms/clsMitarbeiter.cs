@@ -140,7 +140,7 @@ namespace edoka_dms
 				// get ErrorCode-parameter which was retrieved from the stored procedure
 				m_iErrorCode = (System.Int32)(oSqlCommand.Parameters["@iErrorCode"].Value);
 
-				if (m_iErrorCode!=0) 
+				if (m_iErrorCode!=(int)LLBLError.AllOk) 
 				{
 					throw new Exception("Stored Procedure 'pr_mitarbeiter_Insert' reported the ErrorCode: " + m_iErrorCode.ToString());
 				}
@@ -258,7 +258,7 @@ namespace edoka_dms
 				// get ErrorCode-parameter which was retrieved from the stored procedure
 				m_iErrorCode = (System.Int32)(oSqlCommand.Parameters["@iErrorCode"].Value);
 
-				if (m_iErrorCode!=0) 
+				if (m_iErrorCode!=(int)LLBLError.AllOk) 
 				{
 					throw new Exception("Stored Procedure 'pr_mitarbeiter_Update' reported the ErrorCode: " + m_iErrorCode.ToString());
 				}
@@ -311,7 +311,7 @@ namespace edoka_dms
 				// get ErrorCode-parameter which was retrieved from the stored procedure
 				m_iErrorCode = (System.Int32)(oSqlCommand.Parameters["@iErrorCode"].Value);
 
-				if (m_iErrorCode!=0) 
+				if (m_iErrorCode!=(int)LLBLError.AllOk) 
 				{
 					throw new Exception("Stored Procedure 'pr_mitarbeiter_Delete' reported the ErrorCode: " + m_iErrorCode.ToString());
 				}
@@ -367,7 +367,7 @@ namespace edoka_dms
 				// get ErrorCode-parameter which was retrieved from the stored procedure
 				m_iErrorCode = (System.Int32)(oSqlCommand.Parameters["@iErrorCode"].Value);
 
-				if (m_iErrorCode!=0) 
+				if (m_iErrorCode!=(int)LLBLError.AllOk) 
 				{
 					throw new Exception("Stored Procedure 'pr_mitarbeiter_SelectOne' reported the ErrorCode: " + m_iErrorCode.ToString());
 				}
@@ -459,7 +459,7 @@ namespace edoka_dms
 				// get ErrorCode-parameter which was retrieved from the stored procedure
 				m_iErrorCode = (System.Int32)(oSqlCommand.Parameters["@iErrorCode"].Value);
 
-				if (m_iErrorCode!=0) 
+				if (m_iErrorCode!=(int)LLBLError.AllOk) 
 				{
 					throw new Exception("Stored Procedure 'pr_mitarbeiter_SelectAll' reported the ErrorCode: " + m_iErrorCode.ToString());
 				}

@@ -160,7 +160,7 @@ namespace edoka_dms
         
 				m_iErrorCode = (Int32)cmdInsert.Parameters["@iErrorCode"].Value;
         
-				if (m_iErrorCode != 0)
+				if (m_iErrorCode != (int)LLBLError.AllOk)
 					throw new Exception("Stored Procedure 'pr_Partner_Insert' reported the ErrorCode: " + m_iErrorCode.ToString());
 
 				return true;
@@ -262,7 +262,7 @@ namespace edoka_dms
         
 				m_iErrorCode = (Int32)cmdUpdate.Parameters["@iErrorCode"].Value;
         
-				if (m_iErrorCode != 0)
+				if (m_iErrorCode != (int)LLBLError.AllOk)
 					throw new Exception("Stored Procedure 'pr_Partner_Update' reported the ErrorCode: " + m_iErrorCode.ToString());
 
 				return true;
@@ -309,7 +309,7 @@ namespace edoka_dms
         
 				m_iErrorCode = (Int32)cmdDelete.Parameters["@iErrorCode"].Value;
         
-				if (m_iErrorCode != 0)
+				if (m_iErrorCode != (int)LLBLError.AllOk)
 					throw new Exception("Stored Procedure 'pr_Partner_Delete' reported the ErrorCode: " + m_iErrorCode.ToString());
 
 				return true;
@@ -359,7 +359,7 @@ namespace edoka_dms
         
 				m_iErrorCode = (Int32)cmdSelect.Parameters["@iErrorCode"].Value;
         
-				if (m_iErrorCode != 0)
+				if (m_iErrorCode != (int)LLBLError.AllOk)
 					throw new Exception("Stored Procedure 'pr_Partner_SelectOne' reported the ErrorCode: " + m_iErrorCode.ToString());
 
 				if (dtbl.Rows.Count > 0)
@@ -469,7 +469,7 @@ namespace edoka_dms
         
 				m_iErrorCode = (Int32)cmdSelect.Parameters["@iErrorCode"].Value;
         
-				if (m_iErrorCode != 0)
+				if (m_iErrorCode != (int)LLBLError.AllOk)
 					throw new Exception("Stored Procedure 'pr_Partner_SelectAll' reported the ErrorCode: " + m_iErrorCode.ToString());
         
 				return dtbl;
