@@ -130,8 +130,7 @@ namespace DOCGEN
         public Model.clsdok GetDoc(string Docid)
         {
             EDOKA_DB db = new EDOKA_Database.EDOKA_DB(connectionstring);
-            clsdok doc= new clsdok("","","");
-            doc = db.GetDocumentAsBase64(Docid);
+            clsdok doc = db.GetDocumentAsBase64(Docid);
             if (doc.doktype == "")
             {
                 doc.doktype=Get_FileType(doc.dokument);
@@ -163,9 +162,6 @@ namespace DOCGEN
                 //Opening a word document  
                 document.Open(stream, FormatType.Automatic);
 
-                string f = "";
-                f = document.ActualFormatType.ToString();
-
 
                 return true;
             }
@@ -189,10 +185,8 @@ namespace DOCGEN
             IWorkbook workbook;
             try
             {
-                string f = "";
                 //Opening Excel document  
                 workbook = application.Workbooks.Open(stream);
-                f = workbook.Version.ToString();
 
 
                 return true;

@@ -57,8 +57,6 @@ namespace EDOKA_Database
             try
 			{
                 SqlConnection objConnection = new SqlConnection();
-                DataSet ds = new DataSet();
-                ds.Tables.Clear();
                 dsdaten.Tables.Clear();
 
                 objConnection.ConnectionString = connectionstring;
@@ -251,8 +249,7 @@ namespace EDOKA_Database
 		public string Create_EDOKA_Doc(clsDocData DocData)
 		{
             EDOKA_DB DB = new EDOKA_DB(connectionstring);
-            string DocID = ""; ;
-            DocID = DB.get_dbkey("Dokument");
+            string DocID = DB.get_dbkey("Dokument");
 
 
             edoka_dms.clsDokument obj = new edoka_dms.clsDokument();
@@ -340,8 +337,7 @@ namespace EDOKA_Database
             obj.Update();
             objMainConnectionProvider.CloseConnection(true);
 
-            string s = DocID;
-            return s;
+            return DocID;
         }
 
         /// <summary>

@@ -31,11 +31,9 @@ namespace DOCGEN.Generator
         public string Generate_Doc_EDOKA(string dokumentid)
         {
             EDOKA_Database.EDOKA_DB db = new EDOKA_Database.EDOKA_DB(connectionstring);
-            DataTable template = new DataTable();
-            string Type = "";
-            template = db.Get_Vorlage_By_DokumentID(dokumentid);
+            DataTable template = db.Get_Vorlage_By_DokumentID(dokumentid);
             db.dsdaten.Tables.Clear();
-             Type = db.Get_ApplicationType_from_Vorlage(Convert.ToInt32(template.Rows[0]["nr"].ToString()));
+            string Type = db.Get_ApplicationType_from_Vorlage(Convert.ToInt32(template.Rows[0]["nr"].ToString()));
 
             switch (Type.ToUpper())
             {

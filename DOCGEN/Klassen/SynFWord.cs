@@ -21,10 +21,8 @@ namespace DOCGEN.Klassen
        
         public string Generate_Word(string base64,clsDocData docdata)
         {
-            string f = "";
             MemoryStream outputstream = new MemoryStream(base64.DecodeBase642ByteArray());
             WordDocument document = new WordDocument(outputstream, FormatType.Doc);
-            f = document.ActualFormatType.ToString();
             FormatType ft = document.ActualFormatType;
             foreach (var item in docdata.DocValues)
             {

@@ -9,8 +9,6 @@ using DocumentFormat.OpenXml.Spreadsheet;
 
 namespace Syncfusion.XlsIO
 {
-    public enum ExcelVersion { Xlsx }
-
     public interface IApplication
     {
         IWorkbooks Workbooks { get; }
@@ -23,7 +21,6 @@ namespace Syncfusion.XlsIO
 
     public interface IWorkbook
     {
-        ExcelVersion Version { get; }
     }
 
     public class ExcelEngine : IDisposable
@@ -56,8 +53,6 @@ namespace Syncfusion.XlsIO
             if (m_sdMappe.WorkbookPart?.Workbook == null)
                 throw new ArgumentException("The stream holds no Excel workbook.");
         }
-
-        public ExcelVersion Version { get { return ExcelVersion.Xlsx; } }
 
         /// <summary>Each row of each sheet as a line, its cells' values side by side.</summary>
         internal IEnumerable<string> Zeilen()
