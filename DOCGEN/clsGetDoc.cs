@@ -182,11 +182,10 @@ namespace DOCGEN
             ExcelEngine excelEngine = new ExcelEngine();
             
             IApplication application = excelEngine.Excel;
-            IWorkbook workbook;
             try
             {
                 //Opening Excel document  
-                workbook = application.Workbooks.Open(stream);
+                application.Workbooks.Open(stream);
 
 
                 return true;
@@ -199,7 +198,6 @@ namespace DOCGEN
             {
                 excelEngine.Dispose();
                 
-                 workbook = null;
                application = null;
                 excelEngine = null;
             }
