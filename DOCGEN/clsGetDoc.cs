@@ -35,10 +35,10 @@ namespace DOCGEN
         {
             string b64 = ConvertFileToBase64(filename);
 
-            byte[] octedByteArray = Convert.FromBase64String(b64);
+            byte[] octetByteArray = Convert.FromBase64String(b64);
 
-            MemoryStream stream = new MemoryStream(octedByteArray);
-            MemoryStream xls = new MemoryStream(octedByteArray);
+            MemoryStream stream = new MemoryStream(octetByteArray);
+            MemoryStream xls = new MemoryStream(octetByteArray);
 
             try
             {
@@ -69,10 +69,10 @@ namespace DOCGEN
 
         public string Get_FileType(string b64)
         {
-            byte[] octedByteArray = Convert.FromBase64String(b64);
+            byte[] octetByteArray = Convert.FromBase64String(b64);
 
-            MemoryStream stream = new MemoryStream(octedByteArray);
-            MemoryStream xls = new MemoryStream(octedByteArray);
+            MemoryStream stream = new MemoryStream(octetByteArray);
+            MemoryStream xls = new MemoryStream(octetByteArray);
 
             try
             {
@@ -237,9 +237,9 @@ namespace DOCGEN
         {
 
             // load the whole contents of this file into a memory stream
-            byte[] octedByteArray = Convert.FromBase64String(document);
+            byte[] octetByteArray = Convert.FromBase64String(document);
 
-            MemoryStream stream = new MemoryStream(octedByteArray);
+            MemoryStream stream = new MemoryStream(octetByteArray);
             WordDocument wordDocument = new WordDocument(stream, FormatType.Automatic);
 
 
@@ -260,9 +260,9 @@ namespace DOCGEN
 
         string Convert_Excel_To_PDF(string document)
         {
-            byte[] octedByteArray = Convert.FromBase64String(document);
+            byte[] octetByteArray = Convert.FromBase64String(document);
 
-            MemoryStream stream = new MemoryStream(octedByteArray);
+            MemoryStream stream = new MemoryStream(octetByteArray);
             using (ExcelEngine excelEngine = new ExcelEngine())
             {
                 IWorkbook workbook = excelEngine.Excel.Workbooks.Open(stream);

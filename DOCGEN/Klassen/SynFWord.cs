@@ -180,8 +180,8 @@ namespace DOCGEN.Klassen
                     }
                     break;
                 case EntityType.BlockContentControl:
-                    WTextBody cotentControlBody = (item as IBlockContentControl).TextBody;
-                    foreach (TextBodyItem contentControlItem in cotentControlBody.ChildEntities)
+                    WTextBody contentControlBody = (item as IBlockContentControl).TextBody;
+                    foreach (TextBodyItem contentControlItem in contentControlBody.ChildEntities)
                         IterateTextBody(contentControlItem, textToFind, textToReplace);
                     break;
             }

@@ -104,7 +104,7 @@ namespace edoka_dms
         SqlInt32 m_iReihenfolge;
 
         /// <summary>
-        /// Attribu iErledigung_ab
+        /// Attribut iErledigung_ab
         /// </summary>
         SqlInt32 m_iErledigung_ab;
 
