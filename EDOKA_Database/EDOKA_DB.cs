@@ -56,7 +56,7 @@ namespace EDOKA_Database
 
             try
 			{
-                SqlConnection objConnection = new SqlConnection();
+                using SqlConnection objConnection = new SqlConnection();
                 dsdaten.Tables.Clear();
 
                 objConnection.ConnectionString = connectionstring;
@@ -100,7 +100,7 @@ namespace EDOKA_Database
 		/// <param name="sql"></param>
         public void Exec_SQL(string sql)
         {
-            SqlConnection objConnection = new SqlConnection();
+            using SqlConnection objConnection = new SqlConnection();
             SqlCommand objSql = new SqlCommand();
             objSql.Connection = objConnection;
 
@@ -204,19 +204,19 @@ namespace EDOKA_Database
 		/// <returns></returns>
 		public string get_vorlage_to_file(string nr, string tempdir, string dokumentid)
 		{
-			SqlConnection objConnection = new SqlConnection(connectionstring);
+			using SqlConnection objConnection = new SqlConnection(connectionstring);
 			SqlCommand objSql = new SqlCommand("Select vorlage from office_vorlage_datei where dbo.office_vorlage_datei.office_vorlagenr=@nr", objConnection);
 			objSql.Parameters.AddWithValue("@nr", (object)nr ?? DBNull.Value);
 
 			
 			objConnection.Open();
-            SqlDataReader reader =objSql.ExecuteReader();
+            using SqlDataReader reader =objSql.ExecuteReader();
 
 			while (reader.Read())
 			{
 				string strFile = tempdir + "\\" + dokumentid;
 				byte[] byteBLOBData = (byte[])(reader.GetValue(0));
-				FileStream objFS = new FileStream(strFile, FileMode.Create);
+				using FileStream objFS = new FileStream(strFile, FileMode.Create);
 				objFS.Write(byteBLOBData, 0, byteBLOBData.Length);
 				objFS.Close();
 
@@ -322,8 +322,14 @@ namespace EDOKA_Database
             obj.cpMainConnectionProvider = objMainConnectionProvider;
 
             objMainConnectionProvider.OpenConnection();
-            obj.Insert();
-            objMainConnectionProvider.CloseConnection(true);
+            try
+            {
+                obj.Insert();
+            }
+            finally
+            {
+                objMainConnectionProvider.CloseConnection(true);
+            }
 
 
             COLD_Index_Sichern(1, DocID);
@@ -334,8 +340,14 @@ namespace EDOKA_Database
             Status_Erstellen(DocID, false);
             obj.iStatusnr = Convert.ToInt32(get_current_Status(DocID).ToString());
             objMainConnectionProvider.OpenConnection();
-            obj.Update();
-            objMainConnectionProvider.CloseConnection(true);
+            try
+            {
+                obj.Update();
+            }
+            finally
+            {
+                objMainConnectionProvider.CloseConnection(true);
+            }
 
             return DocID;
         }
@@ -402,7 +414,7 @@ namespace EDOKA_Database
 				objSql.Parameters.Add(new SqlParameter("@bck", SqlDbType.Int, 4,
 					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 0));
 				objSql.Parameters.Add(new SqlParameter("@blsequenz", SqlDbType.Int, 4,
-					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, 0));
+					ParameterDirection.Input, true, 10, 0, "", System.Data.DataRowVersion.Proposed, blsequenz ? 1 : 0));
 								objMyCommand.Fill(result);
 				return result;
 			}

@@ -45,7 +45,7 @@ namespace edoka_dms
                         sqlStoredProcedureCommand.Connection.Open();
                         connectionOpened = true;
                     }
-                    catch (Exception)
+                    catch (InvalidOperationException)
                     {
 
                     }

@@ -7,7 +7,7 @@ using MySqlConnector;
 
 namespace System.Data.SqlClient
 {
-    public sealed class SqlConnection
+    public sealed class SqlConnection : IDisposable
     {
         internal readonly MySqlConnection Inner = new MySqlConnection();
 
@@ -22,6 +22,7 @@ namespace System.Data.SqlClient
 
         public void Open() { Inner.Open(); }
         public void Close() { Inner.Close(); }
+        public void Dispose() { Inner.Dispose(); }
     }
 
     public sealed class SqlTransaction
@@ -161,12 +162,13 @@ namespace System.Data.SqlClient
         public void Dispose() { }
     }
 
-    public sealed class SqlDataReader
+    public sealed class SqlDataReader : IDisposable
     {
         private readonly MySqlDataReader m_rdrInner;
         internal SqlDataReader(MySqlDataReader inner) { m_rdrInner = inner; }
         public bool Read() { return m_rdrInner.Read(); }
         public object GetValue(int ordinal) { return m_rdrInner.GetValue(ordinal); }
+        public void Dispose() { m_rdrInner.Dispose(); }
     }
 
     public sealed class SqlDataAdapter : IDisposable
