@@ -143,7 +143,7 @@ namespace DOCGEN
         {
             string Value = "";
 
-            using (FileStream fs = new FileStream(fileName, FileMode.Open))
+            using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             {
                 BinaryReader br = new BinaryReader(fs);
                 byte[] bytes = br.ReadBytes(Convert.ToInt32(fs.Length));
@@ -212,6 +212,7 @@ namespace DOCGEN
             {
                 
                 pdfdok = new PdfLoadedDocument(EncodeExtensions.DecodeBase642ByteArray(b64));
+                pdfdok.Close(true);
 
                 return true;
             }
@@ -239,8 +240,8 @@ namespace DOCGEN
             // load the whole contents of this file into a memory stream
             byte[] octetByteArray = Convert.FromBase64String(document);
 
-            MemoryStream stream = new MemoryStream(octetByteArray);
-            WordDocument wordDocument = new WordDocument(stream, FormatType.Automatic);
+            using MemoryStream stream = new MemoryStream(octetByteArray);
+            using WordDocument wordDocument = new WordDocument(stream, FormatType.Automatic);
 
 
 

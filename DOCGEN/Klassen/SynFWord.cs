@@ -37,7 +37,7 @@ namespace DOCGEN.Klassen
                                 bookmarksNavigator.MoveToBookmark(item.TMBeginn.ToString());
                                 WParagraph para = new WParagraph(document);
                                 para.AppendBreak(BreakType.LineBreak);
-                                Image img = Image.FromFile(@"x:\docdemo\unterschriften\signer1.png");
+                                using Image img = Image.FromFile(@"x:\docdemo\unterschriften\signer1.png");
                                 para.AppendPicture(img);
                                 para.AppendBreak(BreakType.LineBreak);
                                 para.AppendText(item.Value.ToString());

@@ -75,6 +75,11 @@ namespace Syncfusion.Pdf.Parsing
             {
             }
         }
+
+        /// <summary>Nothing stays open: the constructor has already let the PDF go.</summary>
+        public void Close(bool completely)
+        {
+        }
     }
 }
 
